@@ -740,9 +740,9 @@ namespace TorteRix
 		    
 		    // LOGO ----------------------
 		
-			PictureToIcon(".\\icons\\logo.png", ".\\icons\\logo.ico", 65);
+			PictureToIcon("./icons/logo.png", "./icons/logo.ico", 65);
 			
-			using (var image = System.Drawing.Image.FromFile(".\\\\icons\\\\logo.ico"))
+			using (var image = System.Drawing.Image.FromFile("./icons/logo.ico"))
 			{
 			    e.Graphics.DrawImage(image, new Point(20,20));
 			}

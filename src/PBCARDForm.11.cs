@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Globalization;
 
-using CSSHAHashing;
-using CSVisaHashing;
-using CSDESKeys;
 
 namespace TorteRix 
 {
@@ -115,9 +112,9 @@ namespace TorteRix
 					+TVRterminal37.TabIndex.ToString()+TVRterminal38.TabIndex.ToString()+TVRterminal39.TabIndex.ToString()+TVRterminal40.TabIndex.ToString()		;
 				TVR_Temp = Convert.ToString(Convert.ToInt64(TVR_Temp_O,2),16);
 				TVR_Temp = TVR_Temp.ToUpper();
-				TVR_Temp = TVR_Temp.Remove(0,4);
+				TVR_Temp = TVR_Temp.Remove(0,1);
 
-				if (TVR_Temp.Length <= 10)
+				if (TVR_Temp.Length < 10)
 				{
 					TVR_Temp = "0000000000";
 				}
@@ -213,9 +210,9 @@ namespace TorteRix
 					+TVRterminal37.TabIndex.ToString()+TVRterminal38.TabIndex.ToString()+TVRterminal39.TabIndex.ToString()+TVRterminal40.TabIndex.ToString()		;
 				TVR_Temp = Convert.ToString(Convert.ToInt64(TVR_Temp_O,2),16);
 				TVR_Temp = TVR_Temp.ToUpper();
-				TVR_Temp = TVR_Temp.Remove(0,4);
+				TVR_Temp = TVR_Temp.Remove(0,1);
 
-				if (TVR_Temp.Length <= 10)
+				if (TVR_Temp.Length < 10)
 				{
 					TVR_Temp = "0000000000";
 				}

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using TorteRix.Resources.Properties;
 using SpringCardPCSC;
 using System.Xml;
 using System.Xml.XPath;
@@ -75,12 +74,12 @@ namespace TorteRix
             ImageList __imageList;
             __imageList = new ImageList();
             // The path for the images in the ImageList
-            __imageList.Images.Add(Image.FromFile(".\\icons\\Folder-Blue-Misc.ico"));
-            __imageList.Images.Add(Image.FromFile(".\\icons\\application.ico"));
-            __imageList.Images.Add(Image.FromFile(".\\icons\\FCI.png"));
-            __imageList.Images.Add(Image.FromFile(".\\icons\\Record.png"));
-            __imageList.Images.Add(Image.FromFile(".\\icons\\EF-File.png"));
-            __imageList.Images.Add(Image.FromFile(".\\icons\\Tag.png"));
+            __imageList.Images.Add(Image.FromFile("./icons/Folder-Blue-Misc.ico"));
+            __imageList.Images.Add(Image.FromFile("./icons/application.ico"));
+            __imageList.Images.Add(Image.FromFile("./icons/FCI.png"));
+            __imageList.Images.Add(Image.FromFile("./icons/Record.png"));
+            __imageList.Images.Add(Image.FromFile("./icons/EF-File.png"));
+            __imageList.Images.Add(Image.FromFile("./icons/Tag.png"));
             TreeView1.ImageList = __imageList;
 
             if (ResponseAPDU == null)
@@ -369,6 +368,7 @@ namespace TorteRix
                             tabControlApdu.SelectedIndex = 4;
                             count = 0;
                             Remplissage_TVR();
+                            First_GenerateAC(ARQC_Crypto);
                             buttonConvAscii.Enabled = false;
                             Tempo = false;
                         }

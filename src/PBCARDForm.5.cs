@@ -2,7 +2,6 @@ namespace TorteRix {
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Smart.Card.Reader;
 using System.IO;
 
   public partial class PBCARDForm : System.Windows.Forms.Form
@@ -616,7 +615,7 @@ using System.IO;
         PB_1.Location = new Point(180, 20);
         PB_1.Size = new Size(120, 120);
         PB_1.BackColor = Color.Transparent;
-        Image orig = Image.FromFile(".\\icons\\logo_MELNOVEL.png", true);
+        Image orig = Image.FromFile("./icons/logo_MELNOVEL.png", true);
         Bitmap image = new Bitmap(120, 120, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
         Graphics graph = Graphics.FromImage(image);
         graph.DrawImage(orig, 0, 0, 120, 120);

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Data.OleDb;
-using MyDialog;
 using Microsoft.Win32;
 
 namespace TorteRix
@@ -181,7 +180,7 @@ namespace TorteRix
 
 
           
-            Image imagefasle = Image.FromFile(@".\icons\logo_MELNOVEL.png", true);
+            Image imagefasle = Image.FromFile(@"./icons/logo_MELNOVEL.png", true);
             Bitmap resultat = new Bitmap(120, 120, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics fullImage = Graphics.FromImage(resultat);
             fullImage.DrawImage(imagefasle, 0, 0, 120, 120);
@@ -297,7 +296,7 @@ namespace TorteRix
 
         private void validation_licence_Anglais()
         {
-            ADOX.Catalog objCatalog1_1 = (ADOX.Catalog)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00000602-0000-0010-8000-00AA006D2EA4")));
+            ADOX.Catalog objCatalog1_1 = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();
             try
@@ -318,7 +317,7 @@ namespace TorteRix
         }
         private void validation_licence_Culture()
         {
-            ADOX.Catalog objCatalog1_1 = (ADOX.Catalog)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00000602-0000-0010-8000-00AA006D2EA4")));
+            ADOX.Catalog objCatalog1_1 = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();
             try
@@ -338,7 +337,7 @@ namespace TorteRix
         }
         private void validation_licence_Sciences()
         {
-            ADOX.Catalog objCatalog1_1 = (ADOX.Catalog)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00000602-0000-0010-8000-00AA006D2EA4")));
+            ADOX.Catalog objCatalog1_1 = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();
             try
@@ -358,7 +357,7 @@ namespace TorteRix
         }
         private void validation_licence_Geo()
         {
-            ADOX.Catalog objCatalog1_1 = (ADOX.Catalog)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00000602-0000-0010-8000-00AA006D2EA4")));
+            ADOX.Catalog objCatalog1_1 = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();
             try
@@ -378,7 +377,7 @@ namespace TorteRix
         }
         private void validation_licence_Histoire()
         {
-            ADOX.Catalog objCatalog1_1 = (ADOX.Catalog)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00000602-0000-0010-8000-00AA006D2EA4")));
+            ADOX.Catalog objCatalog1_1 = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();
             try
@@ -398,7 +397,7 @@ namespace TorteRix
         }
         private void validation_licence_Physique()
         {
-            ADOX.Catalog objCatalog1_1 = (ADOX.Catalog)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00000602-0000-0010-8000-00AA006D2EA4")));
+            ADOX.Catalog objCatalog1_1 = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();
             try
@@ -418,7 +417,7 @@ namespace TorteRix
         }
         private void validation_licence_Math()
         {
-            ADOX.Catalog objCatalog1_1 = (ADOX.Catalog)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00000602-0000-0010-8000-00AA006D2EA4")));
+            ADOX.Catalog objCatalog1_1 = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();
             try
@@ -438,7 +437,7 @@ namespace TorteRix
         }
         private void validation_licence_francais()
         {
-            ADOX.Catalog objCatalog1_1 = (ADOX.Catalog)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00000602-0000-0010-8000-00AA006D2EA4")));
+            ADOX.Catalog objCatalog1_1 = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();
             try
@@ -701,6 +700,7 @@ namespace TorteRix
 
         private void Touche1_Click(object sender, EventArgs e)
         {
+            if (Saisie_PIN('1')) return;
             if (Choix_transaction.CompareTo("NEUTRE") == 0)
             {
                 LentextBox.Text += "1";
@@ -720,6 +720,7 @@ namespace TorteRix
 
         private void Touche2_Click(object sender, EventArgs e)
         {
+            if (Saisie_PIN('2')) return;
             if (Choix_transaction.CompareTo("NEUTRE") == 0)
             {
                 LentextBox.Text += "2";
@@ -739,6 +740,7 @@ namespace TorteRix
 
         private void Touche3_Click(object sender, EventArgs e)
         {
+            if (Saisie_PIN('3')) return;
             if (Choix_transaction.CompareTo("NEUTRE") == 0)
             {
                 LentextBox.Text += "3";

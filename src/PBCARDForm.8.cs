@@ -19,6 +19,7 @@ namespace TorteRix
 	{
 	  private void Touche4_Click(object sender, EventArgs e)
 		{    
+			if (Saisie_PIN('4')) return;
 			if(Choix_transaction.CompareTo("NEUTRE")==0)
 				{
 					LentextBox.Text=LentextBox.Text+"4";
@@ -37,6 +38,7 @@ namespace TorteRix
 		}
 		private void Touche5_Click(object sender, EventArgs e)
 		{    
+			if (Saisie_PIN('5')) return;
 			if(Choix_transaction.CompareTo("NEUTRE")==0)
 				{
 					LentextBox.Text=LentextBox.Text+"5";
@@ -56,6 +58,7 @@ namespace TorteRix
 		
 		private void Touche6_Click(object sender, EventArgs e)
 		{    
+			if (Saisie_PIN('6')) return;
 			if(Choix_transaction.CompareTo("NEUTRE")==0)
 				{
 					LentextBox.Text=LentextBox.Text+"6";
@@ -76,6 +79,7 @@ namespace TorteRix
 		
 		private void Touche7_Click(object sender, EventArgs e)
 		{    
+			if (Saisie_PIN('7')) return;
 			if(Choix_transaction.CompareTo("NEUTRE")==0)
 				{
 					LentextBox.Text=LentextBox.Text+"7";
@@ -96,6 +100,7 @@ namespace TorteRix
 		
 		private void Touche8_Click(object sender, EventArgs e)
 		{  
+			if (Saisie_PIN('8')) return;
 			if(Choix_transaction.CompareTo("NEUTRE")==0)
 				{
 					LentextBox.Text=LentextBox.Text+"8";
@@ -115,6 +120,7 @@ namespace TorteRix
 		
 		private void Touche9_Click(object sender, EventArgs e)
 		{
+			if (Saisie_PIN('9')) return;
 			if(Choix_transaction.CompareTo("NEUTRE")==0)
 				{
 					LentextBox.Text=LentextBox.Text+"9";
@@ -139,7 +145,8 @@ namespace TorteRix
 		}
 		
 		private void Touche0_Click(object sender, EventArgs e)
-		{   
+		{
+			if (Saisie_PIN('0')) return;   
 			if(Choix_transaction.CompareTo("NEUTRE")==0)
 				{
 					LentextBox.Text=LentextBox.Text+"0";
@@ -191,7 +198,7 @@ namespace TorteRix
                     picture3.Location = new System.Drawing.Point(180, 20);
                     picture3.Size = new System.Drawing.Size(120, 120);
                     picture3.BackColor = System.Drawing.Color.Transparent;
-				System.Drawing.Image image3 = System.Drawing.Image.FromFile(".\\icons\\logo_MELNOVEL.png", true);
+				System.Drawing.Image image3 = System.Drawing.Image.FromFile("./icons/logo_MELNOVEL.png", true);
 				Bitmap img3 = new Bitmap(120,120,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 				Graphics graph3 = Graphics.FromImage(img3);
                 graph3.DrawImage(image3,0, 0, 120, 120);

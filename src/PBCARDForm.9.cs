@@ -280,9 +280,9 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
  void Envoi_reel_MAIL(object sender, EventArgs e)
     {
 	
-	var smtpHost = @"smtp.mail.yahoo.fr"; 
-	var smtpPort = 587; 
-	var useSsl = true; 
+	var smtpHost = System.Configuration.ConfigurationManager.AppSettings["SmtpHost"] ?? @"smtp.mail.yahoo.fr"; 
+	var smtpPort = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["SmtpPort"] ?? "587"); 
+	var useSsl = Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["SmtpSsl"] ?? "true"); 
 	var user = Expediteur_mail.Text;
 	var pass = "YOUR_SMTP_PASSWORD"; 
 	var dest = Destinataire_mail.Text; 

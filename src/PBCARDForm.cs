@@ -9,8 +9,8 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using SpringCard.LibCs;
-using SpringCard.PCSC;
+
+
 
 
 using System.Security.Cryptography;
