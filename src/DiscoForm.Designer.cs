@@ -8,13 +8,16 @@ namespace TorteRix
             this.buttonOK = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
+            this.labelQuestion.Name = "labelQuestion";
             this.labelQuestion.Location = new System.Drawing.Point(12, 12);
             this.labelQuestion.Size = new System.Drawing.Size(260, 30);
             this.labelQuestion.Text = "Déconnecter la carte ?";
+            this.buttonOK.Name = "buttonOK";
             this.buttonOK.Location = new System.Drawing.Point(40, 50);
             this.buttonOK.Size = new System.Drawing.Size(90, 28);
             this.buttonOK.Text = "OK";
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Location = new System.Drawing.Point(150, 50);
             this.buttonCancel.Size = new System.Drawing.Size(90, 28);
             this.buttonCancel.Text = "Annuler";

@@ -1,7 +1,7 @@
 /*
  * STAND-IN for kernel32 GetPrivateProfileString (a Windows DLL): reads Key in [Section] of the
  * INI file at filePath into retVal (at most size - 1 characters), or def when it is not there.
- * Returns the number of characters copied.
+ * A null section or key finds nothing. Returns the number of characters copied.
  */
 #include <stdio.h>
 #include <string.h>
@@ -22,7 +22,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     char line[4096], *l, *eq;
     const char *found = def ? def : "";
     int inSection = 0;
-    FILE *f = fopen(filePath, "r");
+    FILE *f = section && key && filePath ? fopen(filePath, "r") : NULL;
     if (f) {
         while (fgets(line, sizeof line, f)) {
             l = trim(line);

@@ -50,7 +50,8 @@ namespace TorteRix.Tests
 
     /// <summary>
     /// Closes every dialog that the code opens (MessageBox or form), so no test blocks. Each dialog's
-    /// text is kept in Seen; a queued answer acts on the next dialog, else it is closed with OK.
+    /// text is kept in Seen; a queued answer acts on the next dialog, else it is closed with OK; one
+    /// still open two seconds later is closed.
     /// </summary>
     public class Dialogs : IDisposable
     {
@@ -66,8 +67,13 @@ namespace TorteRix.Tests
             {
                 foreach (Form f in new List<Form>(OpenForms()))
                 {
-                    if (f == main || !f.Visible || f.Tag as string == "answered") continue;
-                    f.Tag = "answered";
+                    if (f == main || !f.Visible) continue;
+                    if (f.Tag is DateTime)
+                    {
+                        if (DateTime.Now - (DateTime)f.Tag > TimeSpan.FromSeconds(2)) f.Close();
+                        continue;
+                    }
+                    f.Tag = DateTime.Now;
                     Seen.Add(Text(f));
                     if (Answers.Count > 0) Answers.Dequeue()(f);
                     else f.DialogResult = DialogResult.OK;
@@ -158,7 +164,7 @@ namespace TorteRix.Tests
 
         public T Get<T>(string name) where T : class { return (T)Field(name); }
 
-        public string Text(string control) { string s = null; Ui.Run(() => s = ((Control)Field(control)).Text); return s; }
+        public string Text(string control) { string s = null; Ui.Run(() => { object c = Field(control); s = (string)c.GetType().GetProperty("Text").GetValue(c); }); return s; }
 
         public void Type(string control, string text) { Ui.Run(() => ((Control)FieldInfo(control).GetValue(Form)).Text = text); }
 

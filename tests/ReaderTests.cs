@@ -1,0 +1,194 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TorteRix.Tests
+{
+    /// <summary>The stand-in reader and card, and the APDU console jobs.</summary>
+    public class ReaderTests
+    {
+        static void Raise(object target, string method, EventArgs e)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, new[] { e.GetType() }, null)
+                .Invoke(target, new object[] { e });
+        }
+
+        static void ClickIn(Form f, string name)
+        {
+            foreach (Control c in f.Controls)
+                if (c.Name == name || c.Text == name) ((Button)c).PerformClick();
+        }
+
+        static string Log(Window w) { return w.Text("ResultTextBox"); }
+
+        [Fact]
+        public void ConnectShowsReaderAndAtrThenDiscoFormDisconnects()
+        {
+            using (var w = new Window())
+            {
+                w.Click("buttonConnect");
+                Assert.Contains("stand-in reader", w.Text("StatusText"));
+                Assert.Equal("ATR : 3B 67 00 00 00 73 C8 40 13 00 90", w.Text("CardStatusLabel"));
+                w.Dialogs.Answers.Enqueue(f => ClickIn(f, "buttonOK"));
+                w.Click("buttonDisco");
+                Assert.Null(w.Field("scard"));
+                w.Click("buttonRun");
+                Assert.Contains("no card connected", Log(w));
+            }
+        }
+
+        [Fact]
+        public void AutoConnectConnectsWhenACardComesIn()
+        {
+            using (var w = new Window())
+            {
+                string card = w.Path2("cards/card_pse.txt");
+                File.Move(card, card + ".out");
+                w.Pump(600);
+                Assert.Equal("Pas de carte", w.Text("CardStatusLabel"));
+                w.Type("checkBoxAutoC", "Connexion auto");
+                Ui.Run(() => w.Get<CheckBox>("checkBoxAutoC").Checked = true);
+                File.Move(card + ".out", card);
+                w.Pump(600);
+                Assert.NotNull(w.Field("scard"));
+                Assert.StartsWith("ATR : 3B 67", w.Text("CardStatusLabel"));
+            }
+        }
+
+        [Fact]
+        public void RawConsoleBuildsSendsLogsAndClears()
+        {
+            using (var w = new Window())
+            {
+                w.Click("buttonConnect");
+                w.Type("ClatextBox", "00"); w.Type("InstextBox", "A4"); w.Type("P1textBox", "04"); w.Type("P2textBox", "00");
+                w.Type("LctextBox", "07"); w.Type("DataintextBox", "A0000000031010");
+                Assert.Equal("00A4040007A0000000031010", w.Text("RawApduTextBox"));
+                w.Click("buttonRun");
+                Assert.Contains("Sending : 00 A4 04 00 07 A0 00 00 00 03 10 10", Log(w));
+                Assert.Contains("Received : 61 22", Log(w));
+                Assert.Contains("RETURN CODE : 6122", Log(w));
+                Assert.Equal("61 22", w.Field("ResponseAPDU"));
+                Assert.True((bool)w.Field("Tempo"));
+                w.Click("butClear");
+                Assert.Equal("", w.Text("RawApduTextBox"));
+                Assert.Equal("", w.Text("DataintextBox"));
+                w.Click("buttonClearHisto");
+                Assert.Equal("", Log(w));
+            }
+        }
+
+        [Fact]
+        public void HexBoxesRefuseOtherCharactersAndTheCardItsUnknownCommands()
+        {
+            using (var w = new Window())
+            {
+                w.Type("DataintextBox", "A0");
+                w.Type("DataintextBox", "A0G");
+                Assert.Equal("A0", w.Text("DataintextBox"));
+                w.Type("LetextBox", "123");
+                Assert.Equal("12", w.Text("LetextBox"));
+                w.Click("buttonConnect");
+                w.Call("RunApdu", "00 A4 04 00 07 A0 00 00 00 09 99 99");
+                Assert.Contains("RETURN CODE : 6A82", Log(w));
+                w.Call("RunApdu", "00FE000000");
+                Assert.Contains("RETURN CODE : 6D00", Log(w));
+            }
+        }
+
+        [Fact]
+        public void SaveWritesTheScriptAndTheTreeThenReplaySendsItAgain()
+        {
+            using (var w = new Window())
+            {
+                w.Click("buttonConnect");
+                w.Call("RunApdu", "00A404000E315041592E5359532E4444463031");
+                w.Click("saveToolStripMenuItem");
+                var dialog = w.Get<SaveFileDialog>("saveFileDialog");
+                Ui.Run(() => { dialog.FileName = w.Path2("session.txt"); Raise(dialog, "OnFileOk", new CancelEventArgs()); });
+                string script = File.ReadAllText(w.Path2("session.txt"));
+                Assert.Contains("#Sending : \r\n00 A4 04 00 0E 31 50", script);
+                Assert.True(File.Exists(w.Path2("LogArborescence.xml")));
+
+                w.Click("buttonClearHisto");
+                w.Click("runALoggedSessionToolStripMenuItem");
+                var open = w.Get<OpenFileDialog>("openLogFileDialog");
+                Ui.Run(() => { open.FileName = w.Path2("session.txt"); Raise(open, "OnFileOk", new CancelEventArgs()); });
+                Assert.Contains("Sending : 00 A4 04 00 0E 31 50", Log(w));
+                Assert.Contains("Received : 61 1C", Log(w));
+            }
+        }
+
+        [Fact]
+        public void TestAllClaSendsEveryInstruction()
+        {
+            using (var w = new Window())
+            {
+                w.Click("buttonConnect");
+                w.Click("testAllCLAToolStripMenuItem");
+                string log = Log(w);
+                Assert.Contains("Sending : 00 00 00 00 00", log);
+                Assert.Contains("Sending : 00 FE 00 00 00", log);
+                Assert.Contains("RETURN CODE : 6D00", log);
+                Assert.Contains("Sending : 00 B2 00 00 00", log);
+                Assert.Contains("RETURN CODE : 6A83", log);
+            }
+        }
+
+        [Fact]
+        public void DesfireKeyAuthenticatesWithTheCardsKeyOnly()
+        {
+            using (var w = new Window())
+            {
+                w.Click("buttonConnect");
+                w.Dialogs.Answers.Enqueue(f => ClickIn(f, "Enregistrer et authentifier"));
+                w.Click("enterANewDesfireKeyToolStripMenuItem");
+                w.Pump();
+                Assert.Contains("Desfire authenticate succeeded", Log(w));
+
+                w.Dialogs.Answers.Enqueue(f =>
+                {
+                    foreach (Control c in f.Controls) if (c is TextBox) c.Text = "00112233445566778899AABBCCDDEEFF";
+                    ClickIn(f, "Enregistrer et authentifier");
+                });
+                w.Click("enterANewDesfireKeyToolStripMenuItem");
+                w.Pump();
+                Assert.Contains("Desfire authenticate failed", Log(w));
+            }
+        }
+
+        [Fact]
+        public void CommandTreeOpensParametersAndFillsTheRawPanel()
+        {
+            using (var w = new Window())
+            {
+                w.Click("buttonConnect");
+                var open = w.Get<OpenFileDialog>("openConfigDialog");
+                Ui.Run(() => { open.FileName = w.Path2("commandes_apdu.txt"); Raise(open, "OnFileOk", new CancelEventArgs()); });
+                var tree = w.Get<TreeView>("CmdtreeView");
+                TreeNode select = null;
+                Ui.Run(() => select = tree.Nodes[1].Nodes[0]);
+                Assert.Equal("SELECT", select.Text);
+                w.Dialogs.Answers.Enqueue(f => ClickIn(f, "buttonOK"));
+                Ui.Run(() => Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(select, MouseButtons.Left, 2, 0, 0)));
+                Assert.Equal("00A4040007A0000000031010", w.Text("RawApduTextBox"));
+                w.Click("buttonRun");
+                Assert.Contains("Received : 61 22", Log(w));
+            }
+        }
+
+        [Fact]
+        public void ClosingTheWindowDisconnects()
+        {
+            var w = new Window();
+            w.Click("buttonConnect");
+            var channel = w.Field("scard");
+            w.Dispose();
+            Assert.Null(w.Field("scard"));
+            Assert.Equal(IntPtr.Zero, channel.GetType().GetProperty("CardHandle").GetValue(channel));
+        }
+    }
+}
