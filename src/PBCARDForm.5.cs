@@ -586,7 +586,7 @@ using System.IO;
         string[] txtList = Directory.GetFiles(".\\\\Base_de_donnee\\\\", "*.txt");
         for (int i = 0; i < txtList.Length; i++)
         {
-            voir_historique.Items.Add(txtList[i].Substring(19, txtList[i].Length - 19 - 4));
+            voir_historique.Items.Add(Path.GetFileNameWithoutExtension(txtList[i]));
         }
     }
     private void info_produit_click(object sender, EventArgs e)

@@ -2,7 +2,7 @@
  * STAND-IN for Jet through System.Data.OleDb, which Mono does not run ("OleDb is not
  * implemented"). Only the members that TorteRix calls are written; they hand on to
  * Mono.Data.Sqlite: the .mdb file named by the connection string's data source is a SQLite file.
- * The Jet-only syntax that the given SQL uses (DELETE * FROM) is translated, positional '?'
+ * As with Jet, opening a missing file fails. The Jet-only syntax that the given SQL uses (DELETE * FROM) is translated, positional '?'
  * parameters are bound in order, and every error surfaces as an OleDbException with a negative
  * ErrorCode, as Jet's do.
  */
@@ -28,7 +28,7 @@ namespace System.Data.OleDb
 
         public OleDbConnection(string connectionString)
         {
-            Sqlite = new SqliteConnection("Data Source=" + DataSource(connectionString));
+            Sqlite = new SqliteConnection("Data Source=" + DataSource(connectionString) + ";FailIfMissing=True");
         }
 
         /// <summary>The data source of a Jet connection string, with '/' for its backslashes.</summary>
@@ -89,7 +89,6 @@ namespace System.Data.OleDb
             SelectCommand = new OleDbCommand { CommandText = selectCommandText, Connection = connection };
         }
 
-        /// <summary>Opens the connection if it is closed, as a data adapter does, and closes it again.</summary>
         public int Fill(DataSet dataSet, string srcTable)
         {
             try

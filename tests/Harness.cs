@@ -44,7 +44,7 @@ namespace TorteRix.Tests
             {
                 try { action(); } catch (Exception e) { error = e; }
             });
-            if (error != null) throw new Exception(error.Message, error);
+            if (error != null) throw new Exception(error.ToString(), error);
         }
     }
 
