@@ -62,8 +62,6 @@ namespace TorteRix
             ScriptFileName = "";
             defaultCLA = "00";
             Regname = "Software\\TorteRix";
-            code = RandomNumber(0, 9);
-            date1 = DateTime.Now;
             affiche_Heure();
             reader = new SCardReader(SCardReader.Readers[0]);
             reader.StartMonitor(ReaderStatusChanged);
@@ -173,15 +171,15 @@ namespace TorteRix
         private void openConfigDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
             CmdtreeView.Nodes.Clear();
-            TreeNode group = CmdtreeView.Nodes.Add(Path.GetFileName(openConfigDialog.FileName));
+            TreeNodeCollection group = CmdtreeView.Nodes;
             foreach (string line in File.ReadAllLines(openConfigDialog.FileName))
             {
                 string l = line.Trim();
                 if (l == "" || l.StartsWith("#")) continue;
                 if (l.StartsWith("["))
-                    group = CmdtreeView.Nodes.Add(l.Trim('[', ']'));
+                    group = CmdtreeView.Nodes.Add(l.Trim('[', ']')).Nodes;
                 else
-                    group.Nodes.Add(new TreeNode(l.Split(';')[0]) { Tag = l });
+                    group.Add(new TreeNode(l.Split(';')[0]) { Tag = l });
             }
             CmdtreeView.ExpandAll();
         }
@@ -236,7 +234,6 @@ namespace TorteRix
                 Description17, Description18, Description19, Description20, Description21, Description22, Description23, Description24,
                 Description25, Description26, Description27, Description28, Description29, Description30, Description31, Description32,
                 Description33, Description34, Description35, Description36, Description37, Description38, Description39, Description40 };
-            TVR_Total = "";
             for (int i = 0; i < tvr.Length; i++)
             {
                 if (tvr[i].Checked)
@@ -245,7 +242,6 @@ namespace TorteRix
                     tvr[i].TabIndex = 1;
                     description[i].BackColor = Color.Yellow;
                 }
-                TVR_Total += tvr[i].Checked ? "1" : "0";
             }
         }
 
@@ -302,6 +298,9 @@ namespace TorteRix
         private void Rech_ENOI_MAIL_Click(object sender, EventArgs e)
         {
             Remplissage_MAIL();
+            telephone_box_MAIL.Visible = false;
+            Rech_ENOI_MAIL.Visible = false;
+            Envoi_mail.Visible = true;
             Expediteur_mail.Visible = true;
             Destinataire_mail.Visible = true;
             Message_contenu_mail.Visible = true;

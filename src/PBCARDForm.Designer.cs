@@ -3743,6 +3743,7 @@ namespace TorteRix
             this.Envoi_mail.Location = new System.Drawing.Point(1090, 142);
             this.Envoi_mail.Size = new System.Drawing.Size(194, 26);
             this.Envoi_mail.Text = "ENVOYER MAIL";
+            this.Envoi_mail.Visible = false;
             this.tabPage5.Controls.Add(this.Envoi_mail);
             this.Expediteur_label.Name = "Expediteur_label";
             this.Expediteur_label.Location = new System.Drawing.Point(740, 36);

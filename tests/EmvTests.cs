@@ -8,20 +8,6 @@ namespace TorteRix.Tests
     /// <summary>The EMV card read step by step, the PIN, TVR and the GENERATE AC simulation.</summary>
     public class EmvTests
     {
-        static string Tree(TreeNodeCollection nodes, string indent = "")
-        {
-            string s = "";
-            foreach (TreeNode n in nodes) s += indent + n.Text + "\n" + Tree(n.Nodes, indent + "  ");
-            return s;
-        }
-
-        static string Tree(Window w)
-        {
-            string s = null;
-            Ui.Run(() => s = Tree(w.Get<TreeView>("TreeView1").Nodes));
-            return s;
-        }
-
         /// <summary>Connects, resets the read, then clicks the next-step box until the card asks for its PIN.</summary>
         static void ReadUntilPin(Window w)
         {
@@ -53,7 +39,7 @@ namespace TorteRix.Tests
             using (var w = new Window())
             {
                 ReadUntilPin(w);
-                string tree = Tree(w);
+                string tree = w.Tree();
                 Assert.Contains("  ATR < < COLD RESET > > : 3B6700000073C840130090", tree);
                 Assert.Contains("      Historical bytes present: 0073C840130090 (7 bytes)", tree);
                 Assert.Contains("\n  PSE\n", tree);
@@ -91,7 +77,7 @@ namespace TorteRix.Tests
             {
                 File.Copy(w.Path2("cards/card_no_pse.txt"), w.Path2("cards/card_pse.txt"), true);
                 ReadUntilPin(w);
-                string tree = Tree(w);
+                string tree = w.Tree();
                 Assert.DoesNotContain("PSE", tree);
                 Assert.Contains("\n  A0000000041010\n    6F - ", tree);
                 Assert.Contains("RETURN CODE : 6A82", Log(w));
@@ -105,7 +91,7 @@ namespace TorteRix.Tests
             using (var w = new Window())
             {
                 w.Click("buttonXMLtest");
-                string tree = Tree(w);
+                string tree = w.Tree();
                 Assert.StartsWith("PSE\n  70 - READ RECORD Response Message Template: \"908190168D", tree);
                 Assert.Contains("Length = 147\n", tree);
             }

@@ -164,6 +164,21 @@ namespace TorteRix.Tests
 
         public T Get<T>(string name) where T : class { return (T)Field(name); }
 
+        /// <summary>The card tree (TreeView1) as text, one node a line, indented by depth.</summary>
+        public string Tree()
+        {
+            string s = null;
+            Ui.Run(() => s = Tree(Get<TreeView>("TreeView1").Nodes, ""));
+            return s;
+        }
+
+        static string Tree(TreeNodeCollection nodes, string indent)
+        {
+            string s = "";
+            foreach (TreeNode n in nodes) s += indent + n.Text + "\n" + Tree(n.Nodes, indent + "  ");
+            return s;
+        }
+
         public string Text(string control) { string s = null; Ui.Run(() => { object c = Field(control); s = (string)c.GetType().GetProperty("Text").GetValue(c); }); return s; }
 
         public void Type(string control, string text) { Ui.Run(() => ((Control)FieldInfo(control).GetValue(Form)).Text = text); }

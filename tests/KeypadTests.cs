@@ -110,9 +110,14 @@ namespace TorteRix.Tests
                 Keys(w, "987");
                 w.Click("ToucheValid");
                 string ticket = w.Text("TicketTextBox");
+                DateTime yesterday = DateTime.Now.AddDays(-1);
+                File.WriteAllText(w.Path2("Fichier_Transactions.txt"), "ANCIEN TICKET");
+                File.SetLastWriteTime(w.Path2("Fichier_Transactions.txt"), yesterday);
                 w.Click("ToucheStop");
                 w.Pump(1000);
                 Assert.Contains(ticket, File.ReadAllText(w.Path2("Fichier_Transactions.txt")));
+                Assert.DoesNotContain("ANCIEN TICKET", File.ReadAllText(w.Path2("Fichier_Transactions.txt")));
+                Assert.Equal("ANCIEN TICKET", File.ReadAllText(w.Path2(yesterday.ToString("'archive/FICHIER-DU-'dd-MM-yyyy'.txt'"))));
                 Assert.True(File.Exists(w.Path2("icons/logo.ico")));
                 Assert.Equal("NEUTRE", w.Field("Choix_transaction"));
                 Assert.Contains("VOTRE TICKET APPARAITRA ICI", w.Text("TicketTextBox"));

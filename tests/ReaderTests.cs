@@ -32,6 +32,11 @@ namespace TorteRix.Tests
                 w.Click("buttonConnect");
                 Assert.Contains("stand-in reader", w.Text("StatusText"));
                 Assert.Equal("ATR : 3B 67 00 00 00 73 C8 40 13 00 90", w.Text("CardStatusLabel"));
+                Ui.Run(() => w.Get<CheckBox>("WarmReset").Checked = true);
+                w.Click("buttonConnect");
+                w.Click("button1");
+                w.Click("buttonStepByStep");
+                Assert.Contains("ATR < < WARM RESET > > : 3B6700000073C840130090", w.Tree());
                 w.Dialogs.Answers.Enqueue(f => ClickIn(f, "buttonOK"));
                 w.Click("buttonDisco");
                 Assert.Null(w.Field("scard"));
@@ -170,7 +175,7 @@ namespace TorteRix.Tests
                 Ui.Run(() => { open.FileName = w.Path2("commandes_apdu.txt"); Raise(open, "OnFileOk", new CancelEventArgs()); });
                 var tree = w.Get<TreeView>("CmdtreeView");
                 TreeNode select = null;
-                Ui.Run(() => select = tree.Nodes[1].Nodes[0]);
+                Ui.Run(() => select = tree.Nodes[0].Nodes[0]);
                 Assert.Equal("SELECT", select.Text);
                 w.Dialogs.Answers.Enqueue(f => ClickIn(f, "buttonOK"));
                 Ui.Run(() => Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(select, MouseButtons.Left, 2, 0, 0)));
