@@ -9,12 +9,6 @@ namespace TorteRix.Tests
     /// <summary>The quiz with its demo limit, and the product records with SMS and mail, on the Jet stand-in.</summary>
     public class DatabaseTests
     {
-        static void ClickIn(Form f, string text)
-        {
-            foreach (Control c in f.Controls)
-                if (c is Button && c.Text == text) ((Button)c).PerformClick();
-        }
-
         static void AddQuestion(Window w, string subject, string question, string good)
         {
             w.Click("ajout_qcm");
@@ -143,7 +137,7 @@ namespace TorteRix.Tests
                 w.Dialogs.Answers.Enqueue(f =>
                 {
                     foreach (Control c in f.Controls) if (c is TextBox) { c.Text = "Paul"; break; }
-                    ClickIn(f, "VALIDEZ");
+                    Dialogs.ClickIn(f, "VALIDEZ");
                 });
                 w.Click("bouton_commencer_qcm");
                 Assert.Equal("Paul", w.Text("prenom_candidat"));

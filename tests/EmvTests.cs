@@ -17,19 +17,12 @@ namespace TorteRix.Tests
                 w.Click("buttonStepByStep");
         }
 
-        static void Keys(Window w, string digits)
-        {
-            foreach (char c in digits) w.Click("Touche" + c);
-        }
-
-        static string Log(Window w) { return w.Text("ResultTextBox"); }
-
         /// <summary>Reads the card, types the amount and the right PIN, and goes on to the GENERATE AC page.</summary>
         static void ReadToGenerateAc(Window w)
         {
             ReadUntilPin(w);
-            Keys(w, "9232");
-            Keys(w, "15000");
+            w.Keys("9232");
+            w.Keys("15000");
             w.Click("buttonStepByStep");
         }
 
@@ -80,7 +73,7 @@ namespace TorteRix.Tests
                 string tree = w.Tree();
                 Assert.DoesNotContain("PSE", tree);
                 Assert.Contains("\n  A0000000041010\n    6F - ", tree);
-                Assert.Contains("RETURN CODE : 6A82", Log(w));
+                Assert.Contains("RETURN CODE : 6A82", w.Log());
                 Assert.Contains("5A - Application Primary Account Number (PAN): \"5413330000000019\"", tree);
             }
         }
@@ -103,15 +96,15 @@ namespace TorteRix.Tests
             using (var w = new Window())
             {
                 ReadUntilPin(w);
-                Keys(w, "1234");
+                w.Keys("1234");
                 Assert.Contains("INCORRECT PIN", w.Text("ValueAsciitextBox"));
-                Assert.Contains("Sending : 00 20 00 80 08 24 12 34 FF FF FF FF FF", Log(w));
-                Assert.Contains("RETURN CODE : 63C2", Log(w));
-                Assert.Contains("Received : 9F 17 01 02 90 00", Log(w));
+                Assert.Contains("Sending : 00 20 00 80 08 24 12 34 FF FF FF FF FF", w.Log());
+                Assert.Contains("RETURN CODE : 63C2", w.Log());
+                Assert.Contains("Received : 9F 17 01 02 90 00", w.Log());
                 Assert.Equal("", w.Text("LentextBox"));
-                Keys(w, "9232");
+                w.Keys("9232");
                 Assert.Contains("PIN OK", w.Text("ValueAsciitextBox"));
-                Assert.Contains("Sending : 00 20 00 80 08 24 92 32 FF FF FF FF FF\nReceived : 90 00", Log(w));
+                Assert.Contains("Sending : 00 20 00 80 08 24 92 32 FF FF FF FF FF\nReceived : 90 00", w.Log());
             }
         }
 

@@ -99,6 +99,13 @@ namespace TorteRix.Tests
 
         public string All { get { return string.Join("\n", Seen); } }
 
+        /// <summary>Clicks the dialog's button of that name or caption.</summary>
+        public static void ClickIn(Form f, string nameOrText)
+        {
+            foreach (Control c in f.Controls)
+                if (c is Button && (c.Name == nameOrText || c.Text == nameOrText)) ((Button)c).PerformClick();
+        }
+
         public void Dispose() { timer.Stop(); timer.Dispose(); }
     }
 
@@ -193,6 +200,15 @@ namespace TorteRix.Tests
             });
             Pump();
         }
+
+        /// <summary>Presses the keypad's digit keys.</summary>
+        public void Keys(string digits)
+        {
+            foreach (char c in digits) Click("Touche" + c);
+        }
+
+        /// <summary>The APDU log.</summary>
+        public string Log() { return Text("ResultTextBox"); }
 
         public void Choose(string combo, string item)
         {

@@ -8,14 +8,9 @@ namespace TorteRix.Tests
     /// <summary>The keypad terminal: operations, tickets, STOP, takings.</summary>
     public class KeypadTests
     {
-        static void Keys(Window w, string digits)
-        {
-            foreach (char c in digits) w.Click("Touche" + c);
-        }
-
         static void Account(Window w)
         {
-            Keys(w, "12345");
+            w.Keys("12345");
             w.Click("ToucheValid");
         }
 
@@ -24,7 +19,7 @@ namespace TorteRix.Tests
         {
             using (var w = new Window())
             {
-                Keys(w, "1234");
+                w.Keys("1234");
                 w.Click("ToucheCorrige");
                 Assert.Equal("123", w.Text("LentextBox"));
                 w.Click("ToucheValid");
@@ -45,7 +40,7 @@ namespace TorteRix.Tests
             {
                 Account(w);
                 w.Click("buttonVirement");
-                Keys(w, "9876");
+                w.Keys("9876");
                 w.Click("ToucheCorrige");
                 Assert.Equal("987", w.Text("COmpte_Crediter_label"));
                 w.Click("ToucheValid");
@@ -89,7 +84,7 @@ namespace TorteRix.Tests
                 Account(w);
                 w.Click("buttonRetrait");
                 Assert.Contains("A venir", w.Dialogs.All);
-                Keys(w, "5");
+                w.Keys("5");
                 w.Click("DoubleZero");
                 w.Click("Touche0");
                 Assert.Equal("50000", w.Text("ValueAsciitextBox"));
@@ -107,7 +102,7 @@ namespace TorteRix.Tests
             {
                 Account(w);
                 w.Click("buttonVirement");
-                Keys(w, "987");
+                w.Keys("987");
                 w.Click("ToucheValid");
                 string ticket = w.Text("TicketTextBox");
                 DateTime yesterday = DateTime.Now.AddDays(-1);

@@ -16,14 +16,6 @@ namespace TorteRix.Tests
                 .Invoke(target, new object[] { e });
         }
 
-        static void ClickIn(Form f, string name)
-        {
-            foreach (Control c in f.Controls)
-                if (c.Name == name || c.Text == name) ((Button)c).PerformClick();
-        }
-
-        static string Log(Window w) { return w.Text("ResultTextBox"); }
-
         [Fact]
         public void ConnectShowsReaderAndAtrThenDiscoFormDisconnects()
         {
@@ -37,11 +29,11 @@ namespace TorteRix.Tests
                 w.Click("button1");
                 w.Click("buttonStepByStep");
                 Assert.Contains("ATR < < WARM RESET > > : 3B6700000073C840130090", w.Tree());
-                w.Dialogs.Answers.Enqueue(f => ClickIn(f, "buttonOK"));
+                w.Dialogs.Answers.Enqueue(f => Dialogs.ClickIn(f, "buttonOK"));
                 w.Click("buttonDisco");
                 Assert.Null(w.Field("scard"));
                 w.Click("buttonRun");
-                Assert.Contains("no card connected", Log(w));
+                Assert.Contains("no card connected", w.Log());
             }
         }
 
@@ -73,16 +65,16 @@ namespace TorteRix.Tests
                 w.Type("LctextBox", "07"); w.Type("DataintextBox", "A0000000031010");
                 Assert.Equal("00A4040007A0000000031010", w.Text("RawApduTextBox"));
                 w.Click("buttonRun");
-                Assert.Contains("Sending : 00 A4 04 00 07 A0 00 00 00 03 10 10", Log(w));
-                Assert.Contains("Received : 61 22", Log(w));
-                Assert.Contains("RETURN CODE : 6122", Log(w));
+                Assert.Contains("Sending : 00 A4 04 00 07 A0 00 00 00 03 10 10", w.Log());
+                Assert.Contains("Received : 61 22", w.Log());
+                Assert.Contains("RETURN CODE : 6122", w.Log());
                 Assert.Equal("61 22", w.Field("ResponseAPDU"));
                 Assert.True((bool)w.Field("Tempo"));
                 w.Click("butClear");
                 Assert.Equal("", w.Text("RawApduTextBox"));
                 Assert.Equal("", w.Text("DataintextBox"));
                 w.Click("buttonClearHisto");
-                Assert.Equal("", Log(w));
+                Assert.Equal("", w.Log());
             }
         }
 
@@ -98,9 +90,9 @@ namespace TorteRix.Tests
                 Assert.Equal("12", w.Text("LetextBox"));
                 w.Click("buttonConnect");
                 w.Call("RunApdu", "00 A4 04 00 07 A0 00 00 00 09 99 99");
-                Assert.Contains("RETURN CODE : 6A82", Log(w));
+                Assert.Contains("RETURN CODE : 6A82", w.Log());
                 w.Call("RunApdu", "00FE000000");
-                Assert.Contains("RETURN CODE : 6D00", Log(w));
+                Assert.Contains("RETURN CODE : 6D00", w.Log());
             }
         }
 
@@ -122,8 +114,8 @@ namespace TorteRix.Tests
                 w.Click("runALoggedSessionToolStripMenuItem");
                 var open = w.Get<OpenFileDialog>("openLogFileDialog");
                 Ui.Run(() => { open.FileName = w.Path2("session.txt"); Raise(open, "OnFileOk", new CancelEventArgs()); });
-                Assert.Contains("Sending : 00 A4 04 00 0E 31 50", Log(w));
-                Assert.Contains("Received : 61 1C", Log(w));
+                Assert.Contains("Sending : 00 A4 04 00 0E 31 50", w.Log());
+                Assert.Contains("Received : 61 1C", w.Log());
             }
         }
 
@@ -134,7 +126,7 @@ namespace TorteRix.Tests
             {
                 w.Click("buttonConnect");
                 w.Click("testAllCLAToolStripMenuItem");
-                string log = Log(w);
+                string log = w.Log();
                 Assert.Contains("Sending : 00 00 00 00 00", log);
                 Assert.Contains("Sending : 00 FE 00 00 00", log);
                 Assert.Contains("RETURN CODE : 6D00", log);
@@ -149,19 +141,19 @@ namespace TorteRix.Tests
             using (var w = new Window())
             {
                 w.Click("buttonConnect");
-                w.Dialogs.Answers.Enqueue(f => ClickIn(f, "Enregistrer et authentifier"));
+                w.Dialogs.Answers.Enqueue(f => Dialogs.ClickIn(f, "Enregistrer et authentifier"));
                 w.Click("enterANewDesfireKeyToolStripMenuItem");
                 w.Pump();
-                Assert.Contains("Desfire authenticate succeeded", Log(w));
+                Assert.Contains("Desfire authenticate succeeded", w.Log());
 
                 w.Dialogs.Answers.Enqueue(f =>
                 {
                     foreach (Control c in f.Controls) if (c is TextBox) c.Text = "00112233445566778899AABBCCDDEEFF";
-                    ClickIn(f, "Enregistrer et authentifier");
+                    Dialogs.ClickIn(f, "Enregistrer et authentifier");
                 });
                 w.Click("enterANewDesfireKeyToolStripMenuItem");
                 w.Pump();
-                Assert.Contains("Desfire authenticate failed", Log(w));
+                Assert.Contains("Desfire authenticate failed", w.Log());
             }
         }
 
@@ -177,11 +169,11 @@ namespace TorteRix.Tests
                 TreeNode select = null;
                 Ui.Run(() => select = tree.Nodes[0].Nodes[0]);
                 Assert.Equal("SELECT", select.Text);
-                w.Dialogs.Answers.Enqueue(f => ClickIn(f, "buttonOK"));
+                w.Dialogs.Answers.Enqueue(f => Dialogs.ClickIn(f, "buttonOK"));
                 Ui.Run(() => Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(select, MouseButtons.Left, 2, 0, 0)));
                 Assert.Equal("00A4040007A0000000031010", w.Text("RawApduTextBox"));
                 w.Click("buttonRun");
-                Assert.Contains("Received : 61 22", Log(w));
+                Assert.Contains("Received : 61 22", w.Log());
             }
         }
 
