@@ -95,7 +95,7 @@ namespace SpringCardPCSC
                 if (lastPresent == present) return;
                 lastPresent = present;
                 callback(present ? SCARD_STATE_PRESENT : SCARD_STATE_EMPTY, present ? new StandInCard(CardFile).Atr : null);
-            }, null, 0, 200);
+            }, null, 500, 200);
         }
 
         public void StopMonitor()
