@@ -74,7 +74,7 @@ namespace System.Data.OleDb
         public int ExecuteNonQuery()
         {
             try { return ToSqlite().ExecuteNonQuery(); }
-            catch (Exception e) when (!(e is OleDbException)) { throw new OleDbException(e); }
+            catch (Exception e) { throw new OleDbException(e); }
         }
     }
 
