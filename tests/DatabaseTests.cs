@@ -165,6 +165,9 @@ namespace TorteRix.Tests
                 w.Click("recherche_historique");
                 Assert.Contains("CHOISISSEZ UN FICHIER A VISUALISER", w.Dialogs.All);
                 Assert.True(w.Get<ComboBox>("voir_historique").Items.Contains("Paul"));
+                w.Choose("voir_historique", "Paul");
+                w.Click("recherche_historique");
+                Assert.Equal(w.Path2("Base_de_donnee/Paul.txt") + "\n", w.Opened(1));
             }
         }
 

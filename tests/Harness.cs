@@ -117,6 +117,24 @@ namespace TorteRix.Tests
         public readonly string Folder;
         static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
 
+        /// <summary>The desktop's xdg-open, which opens a document, records it in opened.txt instead.</summary>
+        static Window()
+        {
+            string bin = Path.Combine(Path.GetTempPath(), "torterix-bin");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> opened.txt\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        /// <summary>The documents handed to the desktop to open so far, waiting a little for the last one.</summary>
+        public string Opened(int count)
+        {
+            string log = Path2("opened.txt");
+            for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < count); i++) Thread.Sleep(100);
+            return File.Exists(log) ? File.ReadAllText(log) : "";
+        }
+
         public Window()
         {
             Folder = Path.Combine(Path.GetTempPath(), "torterix-" + Guid.NewGuid().ToString("N"));

@@ -140,6 +140,32 @@ namespace TorteRix.Tests
         }
 
         [Fact]
+        public void PastDayTakingsAndTheOrderHistoryOpenTheirFiles()
+        {
+            using (var w = new Window())
+            {
+                File.WriteAllText(w.Path2("archive/17-12-2026.txt"), "COMMANDE 7\r\n");
+                File.WriteAllText(w.Path2("archive/jour.txt"), "1500\r\n2500\r\n");
+                w.Call("EncryptFile", "archive/jour.txt", "archive/win32_config17-12-2026.txt", "Password");
+                foreach (string day in new[] { "16-12-2026", "17-12-2026" })
+                {
+                    w.Dialogs.Answers.Enqueue(f =>
+                    {
+                        foreach (Control c in f.Controls) if (c is TextBox) c.Text = day;
+                        Dialogs.ClickIn(f, "RECHERCHER");
+                    });
+                    w.Click("buton_recette_mensuelle_totale");
+                }
+                Assert.Contains("Ce fichier n'existe pas !!!", w.Dialogs.All);
+                Assert.Contains("RECETTE DU 17-12-2026", w.Text("ResultTextBox"));
+                Assert.Contains("SOMME TOTALE  =     4000 FCFA", w.Text("ResultTextBox"));
+                Assert.Equal(w.Path2("archive/17-12-2026.txt") + "\n", w.Opened(1));
+                w.Click("Actualisation");
+                Assert.EndsWith(w.Path2("archive/historique_commande.txt") + "\n", w.Opened(2));
+            }
+        }
+
+        [Fact]
         public void PlaceholdersOpenAndTheClockRuns()
         {
             using (var w = new Window())
