@@ -59,7 +59,7 @@ namespace TorteRix
                 if (splitStr2.Length>1)
                     comboBoxForCla.SelectedItem = splitStr2[1];
                 if(lastApdu != null)
-                    comboBoxForCla.SelectedItem = String.Format("{0:X02}", lastApdu.CLA);
+                    SelectAsDotNet(comboBoxForCla, String.Format("{0:X02}", lastApdu.CLA));
             }
             else
             {
@@ -90,7 +90,7 @@ namespace TorteRix
                 if (splitStr2.Length > 1)
                     comboBoxForIns.SelectedItem = splitStr2[1];
                 if(lastApdu != null)
-                    comboBoxForIns.SelectedItem = String.Format("{0:X02}", lastApdu.INS);
+                    SelectAsDotNet(comboBoxForIns, String.Format("{0:X02}", lastApdu.INS));
             }
             else
             {
@@ -121,7 +121,7 @@ namespace TorteRix
                 if (splitStr2.Length > 1)
                     comboBoxForP1.SelectedItem = splitStr2[1];
                 if(lastApdu != null)
-                    comboBoxForP1.SelectedItem = String.Format("{0:X02}", lastApdu.P1);
+                    SelectAsDotNet(comboBoxForP1, String.Format("{0:X02}", lastApdu.P1));
             }
             else
             {
@@ -152,7 +152,7 @@ namespace TorteRix
                 if (splitStr2.Length > 1)
                     comboBoxForP2.SelectedItem = splitStr2[1];
                 if(lastApdu != null)
-                    comboBoxForP2.SelectedItem = String.Format("{0:X02}", lastApdu.P2);
+                    SelectAsDotNet(comboBoxForP2, String.Format("{0:X02}", lastApdu.P2));
             }
             else
             {
@@ -183,7 +183,7 @@ namespace TorteRix
                 if (splitStr2.Length > 1)
                     comboBoxForLc.SelectedItem = splitStr2[1];
                 if (lastApdu != null)
-                    comboBoxForLc.SelectedItem = String.Format("{0:X02}", lastApdu.Lc);
+                    SelectAsDotNet(comboBoxForLc, String.Format("{0:X02}", lastApdu.Lc));
             }
             else
             {
@@ -220,7 +220,7 @@ namespace TorteRix
                 if (splitStr2.Length > 1)
                     comboBoxForDataIn.SelectedItem = splitStr2[1];
                 if (lastApdu != null)
-                    comboBoxForDataIn.SelectedItem = createStrFromByteArray(lastApdu.data.Bytes);
+                    SelectAsDotNet(comboBoxForDataIn, createStrFromByteArray(lastApdu.data.Bytes));
             }
             else
             {
@@ -251,7 +251,7 @@ namespace TorteRix
                 if (splitStr2.Length > 1)
                     comboBoxForLe.SelectedItem = splitStr2[1];
                 if (lastApdu != null)
-                    comboBoxForLe.SelectedItem = String.Format("{0:X02}", lastApdu.Le);
+                    SelectAsDotNet(comboBoxForLe, String.Format("{0:X02}", lastApdu.Le));
             }
             else
             {
@@ -446,6 +446,12 @@ namespace TorteRix
         private void comboBoxForLe_SelectedIndexChanged(object sender, EventArgs e)
         {
             LE = comboBoxForLe.SelectedItem.ToString();
+        }
+
+        /// <summary>SelectedItem as on .NET: a value that the list lacks leaves the selection (Mono selects nothing).</summary>
+        static void SelectAsDotNet(ComboBox box, string item)
+        {
+            if (box.Items.Contains(item)) box.SelectedItem = item;
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)

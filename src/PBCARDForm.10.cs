@@ -159,7 +159,8 @@ namespace TorteRix
 						
 						cn.Close();
 				}
-			
+				dataGrid_base.Visible = true;
+				Visualisation_liste();
 		}
 		
 		public void Visualisation_liste()
@@ -716,6 +717,7 @@ namespace TorteRix
 		    {
 		        
 		        //Print Preview
+				pdoc.PrintController = new StandardPrintController();
 				PrintPreviewDialog printPre = new PrintPreviewDialog();
 				printPre.Document = pdoc;
 				result = printPre.ShowDialog();

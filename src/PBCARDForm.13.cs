@@ -106,6 +106,11 @@ namespace TorteRix
         /// <summary>Sends one APDU (hex, spaces allowed) to the card and logs it in ResultTextBox.</summary>
         public void RunApdu(string apdu)
         {
+            if (!System.Text.RegularExpressions.Regex.IsMatch(apdu.Replace(" ", ""), "^([0-9A-Fa-f]{2}){4,}$"))
+            {
+                ResultTextBox.AppendText("\nAPDU non valide : " + apdu + "\n");
+                return;
+            }
             lastApdu = new CAPDU(apdu);
             ResultTextBox.SelectionColor = Color.Black;
             ResultTextBox.AppendText("\nSending : ");
@@ -193,6 +198,11 @@ namespace TorteRix
         /// <summary>The next-step box: one state of the card dialogue per click.</summary>
         private void buttonStepByStep_Click(object sender, EventArgs e)
         {
+            if (scard == null)
+            {
+                StatusText.Text = reader.ReaderName + " : pas de carte";
+                return;
+            }
             Tempo = true;
             TimerOntick(sender, e);
         }
@@ -250,6 +260,7 @@ namespace TorteRix
             Choix_transaction = "Virement";
             code = RandomNumber(0, 9);
             COmpte_Crediter.Visible = true;
+            COmpte_Crediter_label.Text = "";
             COmpte_Crediter_label.Visible = true;
             ValueAsciitextBox.Text = "\r\n\tENTREZ LE COMPTE A CREDITER ...";
             active_bouton();

@@ -447,6 +447,12 @@ namespace TorteRix
             CptRecPSE = 0;
             this.CptNodeAID = 0;
             PSE_Exist = 0;
+            Step = 0;
+            count = 0;
+            Code_Pin = "";
+            Pin_Counter = 0;
+            LentextBox.Clear();
+            ValueAsciitextBox.Clear();
             ReadRecordInstDarray.Initialize();
             TableauAID.Initialize();
 

@@ -65,13 +65,10 @@ namespace TorteRix
                             if (AUCbin.Substring(4,1).Equals("1")) ParentNode.Nodes.Add("Valid for domestic services");
                             else                                   ParentNode.Nodes.Add("NOT Valid for domestic services");
 
-                            if (AUCbin.Substring(5,1).Equals("1")) ParentNode.Nodes.Add("Valid for domestic services");
-                            else                                   ParentNode.Nodes.Add("NOT Valid for domestic services");
-
-                            if (AUCbin.Substring(6,1).Equals("1")) ParentNode.Nodes.Add("Valid for international services");
+                            if (AUCbin.Substring(5,1).Equals("1")) ParentNode.Nodes.Add("Valid for international services");
                             else                                   ParentNode.Nodes.Add("NOT Valid for international services");
 
-                            if (AUCbin.Substring(7,1).Equals("1")) ParentNode.Nodes.Add("Valid at ATMs");
+                            if (AUCbin.Substring(6,1).Equals("1")) ParentNode.Nodes.Add("Valid at ATMs");
                             else                                   ParentNode.Nodes.Add("NOT Valid at ATMs");
 
                             if (AUCbin.Substring(7,1).Equals("1")) ParentNode.Nodes.Add("Valid at terminals other than ATMs");
@@ -80,7 +77,7 @@ namespace TorteRix
                             if (AUCbin.Substring(8,1).Equals("1")) ParentNode.Nodes.Add("Domestic cashback allowed");
                             else                                   ParentNode.Nodes.Add("Domestic cashback NOT allowed");
 
-                            if (AUCbin.Substring(8,1).Equals("1")) ParentNode.Nodes.Add("International cashback allowed");
+                            if (AUCbin.Substring(9,1).Equals("1")) ParentNode.Nodes.Add("International cashback allowed");
                             else                                   ParentNode.Nodes.Add("International cashback NOT allowed");
  
             } 

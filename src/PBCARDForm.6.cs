@@ -381,6 +381,7 @@ namespace TorteRix
                     bouton_radio_C.Enabled = true;
                     bouton_radio_D.Enabled = true;
                     Reponse_QCM_A_commencer_qcm.Visible = true;
+                    contient_bouton_radio.Visible = true;
                     bouton_radio_A.Visible = true;
                     bouton_radio_B.Visible = true;
                     bouton_radio_C.Visible = true;

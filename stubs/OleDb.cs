@@ -3,8 +3,8 @@
  * implemented"). Only the members that TorteRix calls are written; they hand on to
  * Mono.Data.Sqlite: the .mdb file named by the connection string's data source is a SQLite file.
  * As with Jet, opening a missing file fails. The Jet-only syntax that the given SQL uses (DELETE * FROM) is translated, positional '?'
- * parameters are bound in order, and every error surfaces as an OleDbException with a negative
- * ErrorCode, as Jet's do.
+ * parameters are bound in order (a text for a numeric column converted or refused, as Jet does), and
+ * every error surfaces as an OleDbException with a negative ErrorCode, as Jet's do.
  */
 using System;
 using System.Data;
@@ -66,9 +66,40 @@ namespace System.Data.OleDb
         {
             string sql = Regex.Replace(CommandText, @"DELETE\s+\*\s+FROM", "DELETE FROM", RegexOptions.IgnoreCase);
             SqliteCommand cmd = new SqliteCommand(sql, Connection.Sqlite);
-            foreach (object v in Parameters.Values)
+            foreach (object v in JetValues())
                 cmd.Parameters.Add(new SqliteParameter { Value = v });
             return cmd;
+        }
+
+        /// <summary>
+        /// As Jet does, a text bound to a numeric column of an INSERT is converted with the system's number
+        /// format (1250,5 in French), and one that is no number is refused.
+        /// </summary>
+        object[] JetValues()
+        {
+            object[] values = Parameters.Values.ToArray();
+            Match m = Regex.Match(CommandText, @"^\s*INSERT\s+INTO\s+(\w+)\s+VALUES\s*\((.*)\)\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!m.Success) return values;
+            System.Collections.Generic.List<string> types = new System.Collections.Generic.List<string>();
+            using (SqliteCommand info = new SqliteCommand("PRAGMA table_info(" + m.Groups[1].Value + ")", Connection.Sqlite))
+            using (SqliteDataReader r = info.ExecuteReader())
+                while (r.Read()) types.Add(r.GetString(2).ToUpperInvariant());
+            string[] items = m.Groups[2].Value.Split(',');
+            for (int i = 0, p = 0; i < items.Length && i < types.Count; i++)
+            {
+                if (items[i].Trim() != "?") continue;
+                string text = values[p] as string;
+                bool integer = types[i].StartsWith("INT");
+                if (text != null && (integer || types[i] == "FLOAT"))
+                {
+                    double number;
+                    if (!double.TryParse(text, Globalization.NumberStyles.Float, Globalization.CultureInfo.CurrentCulture, out number))
+                        throw new FormatException("Data type mismatch in criteria expression.");
+                    values[p] = integer ? (object)(long)Math.Round(number) : number;
+                }
+                p++;
+            }
+            return values;
         }
 
         public int ExecuteNonQuery()

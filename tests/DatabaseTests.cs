@@ -130,6 +130,7 @@ namespace TorteRix.Tests
         {
             using (var w = new Window())
             {
+                Page(w, 5);
                 AddQuestion(w, "FRANCAIS", "Capitale ?", "Paris");
                 AddQuestion(w, "FRANCAIS", "Ville du sud ?", "Nice");
                 w.Click("buttonHome");
@@ -144,6 +145,8 @@ namespace TorteRix.Tests
                 Assert.Contains("Paul", File.ReadAllText(w.Path2("archive/prenom_des_candidats.txt")));
                 w.Click("bouton_question_suivante");
                 Assert.Equal("Capitale ?", w.Text("question_commencer_qcm"));
+                Assert.True(w.Get<GroupBox>("contient_bouton_radio").Visible);
+                Assert.Equal("Paris", w.Text("Reponse_QCM_A_commencer_qcm"));
                 Ui.Run(() => w.Get<RadioButton>("bouton_radio_A").Checked = true);
                 w.Click("bouton_valider_choix_qcm");
                 Assert.Equal("\r\n\r\n   JUSTE", w.Text("reponse_vrai_ou_faux_commencer_qcm"));
@@ -209,11 +212,12 @@ namespace TorteRix.Tests
         {
             using (var w = new Window())
             {
+                w.Click("buttonHome");
                 SaveProduct(w, "Riz", "500");
                 Assert.Contains("SUCCESS!! INSCRIPTION REUSSIE", w.Dialogs.All);
+                Assert.True(w.Get<DataGrid>("dataGrid_base").Visible);
                 SaveProduct(w, "Mil", "300");
                 Assert.Contains("SUCCES!! PRODUIT ENREGISTRE...", w.Dialogs.All);
-                w.Call("Visualisation_liste");
                 Assert.Equal(2, GridRows(w));
 
                 w.Choose("Choix_recherche", "PRODUIT");
@@ -226,6 +230,26 @@ namespace TorteRix.Tests
                 Assert.Contains("SUPPRESSION EFFECTUEE !!!", w.Dialogs.All);
                 w.Call("Visualisation_liste");
                 Assert.Equal(1, GridRows(w));
+            }
+        }
+
+        [Fact]
+        public void APriceIsANumberTypedTheFrenchWayOrTheSaveIsRefused()
+        {
+            using (var w = new Window())
+            {
+                SaveProduct(w, "", "");
+                Assert.Contains("VEUILLEZ RENSEIGNER LE NOM !!!", w.Dialogs.All);
+                SaveProduct(w, "Riz", "abc");
+                Assert.Equal(0, GridRows(w));
+                SaveProduct(w, "Sucre", "1250,5");
+                object price = null;
+                Ui.Run(() =>
+                {
+                    var grid = w.Get<DataGrid>("dataGrid_base");
+                    price = ((DataSet)grid.DataSource).Tables[grid.DataMember].Rows[0]["PRIX_UNITAIRE"];
+                });
+                Assert.Equal(1250.5, price);
             }
         }
 

@@ -48,6 +48,9 @@ namespace TorteRix.Tests
                 Assert.Equal(System.Drawing.Color.Yellow, w.Get<TextBox>("AIP_Description2").BackColor);
                 Assert.Equal(System.Drawing.Color.Yellow, w.Get<TextBox>("AUC_Description8").BackColor);
                 Assert.NotEqual(System.Drawing.Color.Yellow, w.Get<TextBox>("AUC_Description9").BackColor);
+                Assert.Matches("Valid for domestic services\n *Valid for international services\n *Valid at ATMs\n *Valid at terminals other than ATMs\n *Domestic cashback NOT allowed\n *International cashback NOT allowed\n", tree);
+                Assert.Equal("Valid at terminals other than ATMs", w.Text("AUC_Description8"));
+                Assert.Equal("SDA supported", w.Text("AIP_Description2"));
                 Assert.True(w.Get<CheckBox>("IacDefault1").Checked);
                 Assert.False(w.Get<CheckBox>("IacDefault5").Checked);
                 Assert.True(w.Get<CheckBox>("IacDenial12").Checked);
@@ -87,6 +90,7 @@ namespace TorteRix.Tests
                 string tree = w.Tree();
                 Assert.StartsWith("PSE\n  70 - READ RECORD Response Message Template: \"908190168D", tree);
                 Assert.Contains("Length = 147\n", tree);
+                Assert.Contains("    90 - Issuer Public Key Certificate: \"", tree);
             }
         }
 
@@ -128,6 +132,26 @@ namespace TorteRix.Tests
                 Assert.Contains("APPLI : A0000000031010", ticket);
                 Assert.Contains("VISA CREDIT", ticket);
                 Assert.Contains("AUTORISATION : A1B2C3", ticket);
+            }
+        }
+
+        [Fact]
+        public void ANewReadAsksForThePinAgainAndTakesANewAmount()
+        {
+            using (var w = new Window())
+            {
+                ReadToGenerateAc(w);
+                w.Choose("comboBox_firstGenerate", "TC");
+                ReadUntilPin(w);
+                Assert.Equal("", w.Text("LentextBox"));
+                w.Keys("1111");
+                Assert.Contains("Sending : 00 20 00 80 08 24 11 11 FF FF FF FF FF", w.Log());
+                Assert.Contains("INCORRECT PIN", w.Text("ValueAsciitextBox"));
+                w.Keys("9232");
+                w.Keys("500");
+                w.Click("buttonStepByStep");
+                w.Choose("comboBox_firstGenerate", "AAC");
+                Assert.Contains("MONTANT : 500 FCFA", w.Text("TicketTextBox"));
             }
         }
 

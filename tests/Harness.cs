@@ -208,12 +208,13 @@ namespace TorteRix.Tests
 
         public void Type(string control, string text) { Ui.Run(() => ((Control)FieldInfo(control).GetValue(Form)).Text = text); }
 
-        /// <summary>Raises the control's Click event, as a click does, through the handlers the designer wired.</summary>
+        /// <summary>Raises the control's Click event, as a click does, through the handlers the designer wired; a disabled control takes no click.</summary>
         public void Click(string control)
         {
             Ui.Run(() =>
             {
                 object c = FieldInfo(control).GetValue(Form);
+                if (c is Control && !((Control)c).Enabled) return;
                 c.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
             });
             Pump();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -50,6 +51,13 @@ namespace TorteRix.Tests
                 Assert.Contains("OPERATION DE VIREMENT", ticket);
                 Assert.Contains("N° COMPTE : 12345", ticket);
                 Assert.Contains("COMPTE A CREDITER : 987", ticket);
+
+                w.Click("ToucheStop");
+                Account(w);
+                w.Click("buttonVirement");
+                w.Keys("44");
+                w.Click("ToucheValid");
+                Assert.Contains("COMPTE A CREDITER : 44\r\n", w.Text("TicketTextBox"));
             }
         }
 
@@ -100,10 +108,25 @@ namespace TorteRix.Tests
         {
             using (var w = new Window())
             {
+                w.Click("ToucheStop");
+                w.Click("Add_10000");
+                Assert.False(File.Exists(w.Path2("Fichier_Transactions.txt")));
+                Assert.Equal("0", w.Text("LN10000_FCFA"));
                 Account(w);
                 w.Click("buttonVirement");
                 w.Keys("987");
                 w.Click("ToucheValid");
+                int pages = -1;
+                w.Dialogs.Answers.Enqueue(f => f.DialogResult = DialogResult.OK);
+                w.Dialogs.Answers.Enqueue(f =>
+                {
+                    f.Refresh();
+                    Application.DoEvents();
+                    var control = ((PrintPreviewDialog)f).PrintPreviewControl;
+                    var infos = (Array)control.GetType().GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+                    pages = infos == null ? 0 : infos.Length;
+                    f.DialogResult = DialogResult.Cancel;
+                });
                 string ticket = w.Text("TicketTextBox");
                 DateTime yesterday = DateTime.Now.AddDays(-1);
                 File.WriteAllText(w.Path2("Fichier_Transactions.txt"), "ANCIEN TICKET");
@@ -114,6 +137,7 @@ namespace TorteRix.Tests
                 Assert.DoesNotContain("ANCIEN TICKET", File.ReadAllText(w.Path2("Fichier_Transactions.txt")));
                 Assert.Equal("ANCIEN TICKET", File.ReadAllText(w.Path2(yesterday.ToString("'archive/FICHIER-DU-'dd-MM-yyyy'.txt'"))));
                 Assert.True(File.Exists(w.Path2("icons/logo.ico")));
+                Assert.Equal(1, pages);
                 Assert.Equal("NEUTRE", w.Field("Choix_transaction"));
                 Assert.Contains("VOTRE TICKET APPARAITRA ICI", w.Text("TicketTextBox"));
                 Assert.Contains("VEUILLEZ ENTRER VOTRE NUMERO DE COMPTE", w.Text("ValueAsciitextBox"));

@@ -21,6 +21,9 @@ namespace TorteRix.Tests
         {
             using (var w = new Window())
             {
+                w.Pump(600);
+                w.Click("buttonStepByStep");
+                Assert.EndsWith(" : pas de carte", w.Text("StatusText"));
                 w.Click("buttonConnect");
                 Assert.Contains("stand-in reader", w.Text("StatusText"));
                 Assert.Equal("ATR : 3B 67 00 00 00 73 C8 40 13 00 90", w.Text("CardStatusLabel"));
@@ -32,6 +35,7 @@ namespace TorteRix.Tests
                 w.Dialogs.Answers.Enqueue(f => Dialogs.ClickIn(f, "buttonOK"));
                 w.Click("buttonDisco");
                 Assert.Null(w.Field("scard"));
+                w.Type("RawApduTextBox", "00C0000000");
                 w.Click("buttonRun");
                 Assert.Contains("no card connected", w.Log());
             }
@@ -75,6 +79,10 @@ namespace TorteRix.Tests
                 Assert.Equal("", w.Text("DataintextBox"));
                 w.Click("buttonClearHisto");
                 Assert.Equal("", w.Log());
+                w.Click("buttonRun");
+                w.Type("RawApduTextBox", "XYZ");
+                w.Click("buttonRun");
+                Assert.Equal("\nAPDU non valide : \n\nAPDU non valide : XYZ\n", w.Log());
             }
         }
 
@@ -174,6 +182,11 @@ namespace TorteRix.Tests
                 Assert.Equal("00A4040007A0000000031010", w.Text("RawApduTextBox"));
                 w.Click("buttonRun");
                 Assert.Contains("Received : 61 22", w.Log());
+
+                // GET DATA's P1 list lacks the last APDU's P1 (04): its default stays, as on .NET.
+                w.Dialogs.Answers.Enqueue(f => Dialogs.ClickIn(f, "buttonOK"));
+                Ui.Run(() => Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(tree.Nodes[1].Nodes[1], MouseButtons.Left, 2, 0, 0)));
+                Assert.Equal("80CA9F1700", w.Text("RawApduTextBox"));
             }
         }
 
