@@ -117,7 +117,7 @@ namespace TorteRix.Tests
                 w.Keys("987");
                 w.Click("ToucheValid");
                 int pages = -1;
-                w.Dialogs.Answers.Enqueue(f => f.DialogResult = DialogResult.OK);
+                w.Dialogs.Answers.Enqueue(f => Dialogs.ClickIn(f, "OK"));
                 w.Dialogs.Answers.Enqueue(f =>
                 {
                     f.Refresh();
