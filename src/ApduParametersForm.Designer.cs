@@ -106,6 +106,15 @@ namespace TorteRix
             this.labelP2.TabIndex = 30;
             this.labelP2.Text = "P2 :";
             // 
+            // labelLc
+            // 
+            this.labelLc.AutoSize = true;
+            this.labelLc.Location = new System.Drawing.Point(34, 102);
+            this.labelLc.Name = "labelLc";
+            this.labelLc.Size = new System.Drawing.Size(26, 13);
+            this.labelLc.TabIndex = 30;
+            this.labelLc.Text = "LC :";
+            // 
             // labelDatain
             // 
             this.labelDatain.AutoSize = true;
@@ -385,6 +394,7 @@ namespace TorteRix
             this.Controls.Add(this.labelForCla);
             this.Controls.Add(this.labelLe);
             this.Controls.Add(this.labelDatain);
+            this.Controls.Add(this.labelLc);
             this.Controls.Add(this.labelP2);
             this.Controls.Add(this.labelP1);
             this.Controls.Add(this.labelIns);

@@ -365,7 +365,8 @@ namespace TorteRix
             string P1P2 = P1 + P2;
             cc = IniReadValue(sectionName, "P1P2");
             AA = cc.Split(limit);
-            DescriptionP1.Text = AA[0];
+            if (cc.Length > 0)
+                DescriptionP1.Text = AA[0];
             
             if(AA.Length > 1)
             {
@@ -413,7 +414,8 @@ namespace TorteRix
             string P1P2 = P1 + P2;
             cc = IniReadValue(sectionName, "P1P2");
             AA = cc.Split(limit);
-            DescriptionP1.Text = AA[0];
+            if (cc.Length > 0)
+                DescriptionP1.Text = AA[0];
 
             if (AA.Length > 1)
             {

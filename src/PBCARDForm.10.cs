@@ -37,7 +37,10 @@ namespace TorteRix
 					//Créer la table Produit s'elle n'existe pas
 					cmd.CommandText = "CREATE TABLE JALMERA7 (QUANTITE INT NOT NULL, PRODUIT VARCHAR(100) NOT NULL, PRIX_UNITAIRE FLOAT NOT NULL)";
 					cmd.ExecuteNonQuery();
-					
+					// la table vient d'etre creee : le produit s'enregistre comme dans une table existante
+					cn.Close();
+					sauvegarder_nouveau_resident(sender, e);
+					return;
 
 				}
 				catch (System.Data.OleDb.OleDbException Excp)
@@ -68,13 +71,12 @@ namespace TorteRix
 							Date_sortie_box.Clear();
 							ETAT_produit_box.Clear();
 						}
-						catch (System.Data.OleDb.OleDbException)
+						catch (System.Data.OleDb.OleDbException ExcpInsert)
 						{
+							MessageBox.Show(ExcpInsert.Message);
 						}
-						
-						
-						cn.Close();
 					}
+					cn.Close();
 				}		
 				}
 				else
@@ -216,6 +218,7 @@ namespace TorteRix
 					MessageBox.Show(Excp.Message);
 						
 				}
+				cn.Close();
 				}
 			
 		}
@@ -234,7 +237,7 @@ namespace TorteRix
 			string Annee_actuel="";
 			
 			FileInfo fileInfo = new FileInfo("Fichier_Transactions.txt");
-         	string dt = fileInfo.CreationTime.ToString();
+         	string dt = fileInfo.CreationTime.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
          	
          	Jour_actuel = dt.Substring(0,2);
          	Mois_actuel = dt.Substring(3,2);

@@ -125,11 +125,8 @@ namespace TorteRix
 			if(Cdol1.Contains("5F2A")) 	 
 			{ Cdol1_Temp += " 09 78 ";}
 			
-			if(Cdol1.Contains("9F1A")) 	 
-			{ Cdol1_Temp += "02 50 ";}
-			
 			if(Cdol1.Contains("9A"))
-			{ Cdol1_Temp += date1.ToString(CultureInfo.InvariantCulture) ;}
+			{ Cdol1_Temp += date1.ToString("yy MM dd ", CultureInfo.InvariantCulture) ;}
 			
 			if(Cdol1.Contains("9C")) 	 
 			{ Cdol1_Temp += " 00 ";}
@@ -181,9 +178,11 @@ namespace TorteRix
 			if(Cdol2.Contains("9F02"))
 			{
 				if(montant_temp.Contains("."))
-				{ montant_temp = montant_temp.Replace("."," ");}
+				{ montant_temp = montant_temp.Replace(".","");}
 				if (montant_temp.Contains("\r\n"))
 				{montant_temp = montant_temp.Replace("\r\n","");}
+				if(!Cdol1.Contains("9F02"))
+				{ montant_temp = montant_temp.PadLeft(12,'0'); montant_temp = montant_temp.Substring(0,2) + " "+ montant_temp.Substring(2,2) + " " + montant_temp.Substring(4,2) + " " + montant_temp.Substring(6,2) + " " + montant_temp.Substring(8,2) + " " + montant_temp.Substring(10,2) + " ";}
 				Cdol2_Temp += montant_temp;
 			}
 			
@@ -224,11 +223,8 @@ namespace TorteRix
 			if(Cdol2.Contains("5F2A")) 	 
 			{ Cdol2_Temp += " 09 78 ";}
 			
-			if(Cdol2.Contains("9F1A")) 	 
-			{ Cdol2_Temp += "02 50 ";}
-			
 			if(Cdol2.Contains("9A"))
-			{ Cdol2_Temp += date1.ToString(CultureInfo.InvariantCulture) ;}
+			{ Cdol2_Temp += date1.ToString("yy MM dd ", CultureInfo.InvariantCulture) ;}
 			
 			if(Cdol2.Contains("9C")) 	 
 			{ Cdol2_Temp += " 00 ";}

@@ -87,7 +87,8 @@ namespace TorteRix
 
 			System.IO.Stream fs = new FileStream(ScriptFileName,System.IO.FileMode.Create,System.IO.FileAccess.Write);
 			StreamWriter wr = new StreamWriter(fs);
-
+			try
+			{
 			foreach (string line in lines)
 			{
 				if (line.StartsWith("Sending :"))
@@ -103,9 +104,12 @@ namespace TorteRix
 					else if (line.Trim().Length!=0) wr.WriteLine(line.Insert(0,""));
 				}
 			}
-
+			}
+			finally
+			{
 			wr.Close();
 			fs.Close();
+			}
 		}
 
 		private static string CreateRandomPassword(int passwordLength)
@@ -210,727 +214,606 @@ namespace TorteRix
 		private void warmRest_CheckedChanged(object sender, System.EventArgs e)
 		{
 			warmOrNot = WarmReset.Checked;
-            warmOrNot = true;
 		}
 
 		private void TacDenial1_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial1.CheckState=CheckState.Checked;
-			TacDenial1.TabIndex=1;
+			TacDenial1.TabIndex=TacDenial1.Checked ? 1 : 0;
 		}
 
 		private void TacDenial2_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial2.CheckState=CheckState.Checked;
-			TacDenial2.TabIndex=1;
+			TacDenial2.TabIndex=TacDenial2.Checked ? 1 : 0;
 		}
 
 		private void TacDenial3_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial3.CheckState=CheckState.Checked;
-			TacDenial3.TabIndex=1;
+			TacDenial3.TabIndex=TacDenial3.Checked ? 1 : 0;
 		}
 
 		private void TacDenial4_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial4.CheckState=CheckState.Checked;
-			TacDenial4.TabIndex=1;
+			TacDenial4.TabIndex=TacDenial4.Checked ? 1 : 0;
 		}
 
 		private void TacDenial5_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial5.CheckState=CheckState.Checked;
-			TacDenial5.TabIndex=1;
+			TacDenial5.TabIndex=TacDenial5.Checked ? 1 : 0;
 		}
 
 		private void TacDenial6_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial6.CheckState=CheckState.Checked;
-			TacDenial6.TabIndex=1;
+			TacDenial6.TabIndex=TacDenial6.Checked ? 1 : 0;
 		}
 
 		private void TacDenial7_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial7.CheckState=CheckState.Checked;
-			TacDenial7.TabIndex=1;
+			TacDenial7.TabIndex=TacDenial7.Checked ? 1 : 0;
 		}
 
 		private void TacDenial8_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial8.CheckState=CheckState.Checked;
-			TacDenial8.TabIndex=1;
+			TacDenial8.TabIndex=TacDenial8.Checked ? 1 : 0;
 		}
 
 		private void TacDenial9_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial9.CheckState=CheckState.Checked;
-			TacDenial9.TabIndex=1;
+			TacDenial9.TabIndex=TacDenial9.Checked ? 1 : 0;
 		}
 
 		private void TacDenial10_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial10.CheckState=CheckState.Checked;
-			TacDenial10.TabIndex=1;
+			TacDenial10.TabIndex=TacDenial10.Checked ? 1 : 0;
 		}
 
 		private void TacDenial11_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial11.CheckState=CheckState.Checked;
-			TacDenial11.TabIndex=1;
+			TacDenial11.TabIndex=TacDenial11.Checked ? 1 : 0;
 		}
 
 		private void TacDenial12_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial12.CheckState=CheckState.Checked;
-			TacDenial12.TabIndex=1;
+			TacDenial12.TabIndex=TacDenial12.Checked ? 1 : 0;
 		}
 
 		private void TacDenial13_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial13.CheckState=CheckState.Checked;
-			TacDenial13.TabIndex=1;
+			TacDenial13.TabIndex=TacDenial13.Checked ? 1 : 0;
 		}
 
 		private void TacDenial14_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial14.CheckState=CheckState.Checked;
-			TacDenial14.TabIndex=1;
+			TacDenial14.TabIndex=TacDenial14.Checked ? 1 : 0;
 		}
 
 		private void TacDenial15_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial15.CheckState=CheckState.Checked;
-			TacDenial15.TabIndex=1;
+			TacDenial15.TabIndex=TacDenial15.Checked ? 1 : 0;
 		}
 
 		private void TacDenial16_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial16.CheckState=CheckState.Checked;
-			TacDenial16.TabIndex=1;
+			TacDenial16.TabIndex=TacDenial16.Checked ? 1 : 0;
 		}
 
 		private void TacDenial17_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial17.CheckState=CheckState.Checked;
-			TacDenial17.TabIndex=1;
+			TacDenial17.TabIndex=TacDenial17.Checked ? 1 : 0;
 		}
 
 		private void TacDenial18_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial18.CheckState=CheckState.Checked;
-			TacDenial18.TabIndex=1;
+			TacDenial18.TabIndex=TacDenial18.Checked ? 1 : 0;
 		}
 
 		private void TacDenial19_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial19.CheckState=CheckState.Checked;
-			TacDenial19.TabIndex=1;
+			TacDenial19.TabIndex=TacDenial19.Checked ? 1 : 0;
 		}
 
 		private void TacDenial20_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial20.CheckState=CheckState.Checked;
-			TacDenial20.TabIndex=1;
+			TacDenial20.TabIndex=TacDenial20.Checked ? 1 : 0;
 		}
 
 		private void TacDenial21_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial21.CheckState=CheckState.Checked;
-			TacDenial21.TabIndex=1;
+			TacDenial21.TabIndex=TacDenial21.Checked ? 1 : 0;
 		}
 
 		private void TacDenial22_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial22.CheckState=CheckState.Checked;
-			TacDenial22.TabIndex=1;
+			TacDenial22.TabIndex=TacDenial22.Checked ? 1 : 0;
 		}
 
 		private void TacDenial23_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial23.CheckState=CheckState.Checked;
-			TacDenial23.TabIndex=1;
+			TacDenial23.TabIndex=TacDenial23.Checked ? 1 : 0;
 		}
 
 		private void TacDenial24_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial24.CheckState=CheckState.Checked;
-			TacDenial24.TabIndex=1;
+			TacDenial24.TabIndex=TacDenial24.Checked ? 1 : 0;
 		}
 
 		private void TacDenial25_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial25.CheckState=CheckState.Checked;
-			TacDenial25.TabIndex=1;
+			TacDenial25.TabIndex=TacDenial25.Checked ? 1 : 0;
 		}
 
 		private void TacDenial26_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial26.CheckState=CheckState.Checked;
-			TacDenial26.TabIndex=1;
+			TacDenial26.TabIndex=TacDenial26.Checked ? 1 : 0;
 		}
 
 		private void TacDenial27_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial27.CheckState=CheckState.Checked;
-			TacDenial27.TabIndex=1;
+			TacDenial27.TabIndex=TacDenial27.Checked ? 1 : 0;
 		}
 
 		private void TacDenial28_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial28.CheckState=CheckState.Checked;
-			TacDenial28.TabIndex=1;
+			TacDenial28.TabIndex=TacDenial28.Checked ? 1 : 0;
 		}
 
 		private void TacDenial29_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial29.CheckState=CheckState.Checked;
-			TacDenial29.TabIndex=1;
+			TacDenial29.TabIndex=TacDenial29.Checked ? 1 : 0;
 		}
 
 		private void TacDenial30_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial30.CheckState=CheckState.Checked;
-			TacDenial30.TabIndex=1;
+			TacDenial30.TabIndex=TacDenial30.Checked ? 1 : 0;
 		}
 
 		private void TacDenial31_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial31.CheckState=CheckState.Checked;
-			TacDenial31.TabIndex=1;
+			TacDenial31.TabIndex=TacDenial31.Checked ? 1 : 0;
 		}
 
 		private void TacDenial32_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial32.CheckState=CheckState.Checked;
-			TacDenial32.TabIndex=1;
+			TacDenial32.TabIndex=TacDenial32.Checked ? 1 : 0;
 		}
 
 		private void TacDenial33_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial33.CheckState=CheckState.Checked;
-			TacDenial33.TabIndex=1;
+			TacDenial33.TabIndex=TacDenial33.Checked ? 1 : 0;
 		}
 
 		private void TacDenial34_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial34.CheckState=CheckState.Checked;
-			TacDenial34.TabIndex=1;
+			TacDenial34.TabIndex=TacDenial34.Checked ? 1 : 0;
 		}
 
 		private void TacDenial35_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial35.CheckState=CheckState.Checked;
-			TacDenial35.TabIndex=1;
+			TacDenial35.TabIndex=TacDenial35.Checked ? 1 : 0;
 		}
 
 		private void TacDenial36_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial36.CheckState=CheckState.Checked;
-			TacDenial36.TabIndex=1;
+			TacDenial36.TabIndex=TacDenial36.Checked ? 1 : 0;
 		}
 
 		private void TacDenial37_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial37.CheckState=CheckState.Checked;
-			TacDenial37.TabIndex=1;
+			TacDenial37.TabIndex=TacDenial37.Checked ? 1 : 0;
 		}
 
 		private void TacDenial38_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial38.CheckState=CheckState.Checked;
-			TacDenial38.TabIndex=1;
+			TacDenial38.TabIndex=TacDenial38.Checked ? 1 : 0;
 		}
 
 		private void TacDenial39_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial39.CheckState=CheckState.Checked;
-			TacDenial39.TabIndex=1;
+			TacDenial39.TabIndex=TacDenial39.Checked ? 1 : 0;
 		}
 
 		private void TacDenial40_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDenial40.CheckState=CheckState.Checked;
-			TacDenial40.TabIndex=1;
+			TacDenial40.TabIndex=TacDenial40.Checked ? 1 : 0;
 		}
 
 		private void TacDefault1_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault1.CheckState=CheckState.Checked;
-			TacDefault1.TabIndex=1;
+			TacDefault1.TabIndex=TacDefault1.Checked ? 1 : 0;
 		}
 
 		private void TacDefault2_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault2.CheckState=CheckState.Checked;
-			TacDefault2.TabIndex=1;
+			TacDefault2.TabIndex=TacDefault2.Checked ? 1 : 0;
 		}
 
 		private void TacDefault3_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault3.CheckState=CheckState.Checked;
-			TacDefault3.TabIndex=1;
+			TacDefault3.TabIndex=TacDefault3.Checked ? 1 : 0;
 		}
 
 		private void TacDefault4_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault4.CheckState=CheckState.Checked;
-			TacDefault4.TabIndex=1;
+			TacDefault4.TabIndex=TacDefault4.Checked ? 1 : 0;
 		}
 
 		private void TacDefault5_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault5.CheckState=CheckState.Checked;
-			TacDefault5.TabIndex=1;
+			TacDefault5.TabIndex=TacDefault5.Checked ? 1 : 0;
 		}
 
 		private void TacDefault6_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault6.CheckState=CheckState.Checked;
-			TacDefault6.TabIndex=1;
+			TacDefault6.TabIndex=TacDefault6.Checked ? 1 : 0;
 		}
 
 		private void TacDefault7_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault7.CheckState=CheckState.Checked;
-			TacDefault7.TabIndex=1;
+			TacDefault7.TabIndex=TacDefault7.Checked ? 1 : 0;
 		}
 
 		private void TacDefault8_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault8.CheckState=CheckState.Checked;
-			TacDefault8.TabIndex=1;
+			TacDefault8.TabIndex=TacDefault8.Checked ? 1 : 0;
 		}
 
 		private void TacDefault9_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault9.CheckState=CheckState.Checked;
-			TacDefault9.TabIndex=1;
+			TacDefault9.TabIndex=TacDefault9.Checked ? 1 : 0;
 		}
 
 		private void TacDefault10_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault10.CheckState=CheckState.Checked;
-			TacDefault10.TabIndex=1;
+			TacDefault10.TabIndex=TacDefault10.Checked ? 1 : 0;
 		}
 
 		private void TacDefault11_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault11.CheckState=CheckState.Checked;
-			TacDefault11.TabIndex=1;
+			TacDefault11.TabIndex=TacDefault11.Checked ? 1 : 0;
 		}
 
 		private void TacDefault12_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault12.CheckState=CheckState.Checked;
-			TacDefault12.TabIndex=1;
+			TacDefault12.TabIndex=TacDefault12.Checked ? 1 : 0;
 		}
 
 		private void TacDefault13_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault13.CheckState=CheckState.Checked;
-			TacDefault13.TabIndex=1;
+			TacDefault13.TabIndex=TacDefault13.Checked ? 1 : 0;
 		}
 
 		private void TacDefault14_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault14.CheckState=CheckState.Checked;
-			TacDefault14.TabIndex=1;
+			TacDefault14.TabIndex=TacDefault14.Checked ? 1 : 0;
 		}
 
 		private void TacDefault15_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault15.CheckState=CheckState.Checked;
-			TacDefault15.TabIndex=1;
+			TacDefault15.TabIndex=TacDefault15.Checked ? 1 : 0;
 		}
 
 		private void TacDefault16_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault16.CheckState=CheckState.Checked;
-			TacDefault16.TabIndex=1;
+			TacDefault16.TabIndex=TacDefault16.Checked ? 1 : 0;
 		}
 
 		private void TacDefault17_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault17.CheckState=CheckState.Checked;
-			TacDefault17.TabIndex=1;
+			TacDefault17.TabIndex=TacDefault17.Checked ? 1 : 0;
 		}
 
 		private void TacDefault18_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault18.CheckState=CheckState.Checked;
-			TacDefault18.TabIndex=1;
+			TacDefault18.TabIndex=TacDefault18.Checked ? 1 : 0;
 		}
 
 		private void TacDefault19_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault19.CheckState=CheckState.Checked;
-			TacDefault19.TabIndex=1;
+			TacDefault19.TabIndex=TacDefault19.Checked ? 1 : 0;
 		}
 
 		private void TacDefault20_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault20.CheckState=CheckState.Checked;
-			TacDefault20.TabIndex=1;
+			TacDefault20.TabIndex=TacDefault20.Checked ? 1 : 0;
 		}
 
 		private void TacDefault21_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault21.CheckState=CheckState.Checked;
-			TacDefault21.TabIndex=1;
+			TacDefault21.TabIndex=TacDefault21.Checked ? 1 : 0;
 		}
 
 		private void TacDefault22_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault22.CheckState=CheckState.Checked;
-			TacDefault22.TabIndex=1;
+			TacDefault22.TabIndex=TacDefault22.Checked ? 1 : 0;
 		}
 
 		private void TacDefault23_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault23.CheckState=CheckState.Checked;
-			TacDefault23.TabIndex=1;
+			TacDefault23.TabIndex=TacDefault23.Checked ? 1 : 0;
 		}
 
 		private void TacDefault24_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault24.CheckState=CheckState.Checked;
-			TacDefault24.TabIndex=1;
+			TacDefault24.TabIndex=TacDefault24.Checked ? 1 : 0;
 		}
 
 		private void TacDefault25_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault25.CheckState=CheckState.Checked;
-			TacDefault25.TabIndex=1;
+			TacDefault25.TabIndex=TacDefault25.Checked ? 1 : 0;
 		}
 
 		private void TacDefault26_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault26.CheckState=CheckState.Checked;
-			TacDefault26.TabIndex=1;
+			TacDefault26.TabIndex=TacDefault26.Checked ? 1 : 0;
 		}
 
 		private void TacDefault27_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault27.CheckState=CheckState.Checked;
-			TacDefault27.TabIndex=1;
+			TacDefault27.TabIndex=TacDefault27.Checked ? 1 : 0;
 		}
 
 		private void TacDefault28_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault28.CheckState=CheckState.Checked;
-			TacDefault28.TabIndex=1;
+			TacDefault28.TabIndex=TacDefault28.Checked ? 1 : 0;
 		}
 
 		private void TacDefault29_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault29.CheckState=CheckState.Checked;
-			TacDefault29.TabIndex=1;
+			TacDefault29.TabIndex=TacDefault29.Checked ? 1 : 0;
 		}
 
 		private void TacDefault30_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault30.CheckState=CheckState.Checked;
-			TacDefault30.TabIndex=1;
+			TacDefault30.TabIndex=TacDefault30.Checked ? 1 : 0;
 		}
 
 		private void TacDefault31_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault31.CheckState=CheckState.Checked;
-			TacDefault31.TabIndex=1;
+			TacDefault31.TabIndex=TacDefault31.Checked ? 1 : 0;
 		}
 
 		private void TacDefault32_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault32.CheckState=CheckState.Checked;
-			TacDefault32.TabIndex=1;
+			TacDefault32.TabIndex=TacDefault32.Checked ? 1 : 0;
 		}
 
 		private void TacDefault33_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault33.CheckState=CheckState.Checked;
-			TacDefault33.TabIndex=1;
+			TacDefault33.TabIndex=TacDefault33.Checked ? 1 : 0;
 		}
 
 		private void TacDefault34_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault34.CheckState=CheckState.Checked;
-			TacDefault34.TabIndex=1;
+			TacDefault34.TabIndex=TacDefault34.Checked ? 1 : 0;
 		}
 
 		private void TacDefault35_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault35.CheckState=CheckState.Checked;
-			TacDefault35.TabIndex=1;
+			TacDefault35.TabIndex=TacDefault35.Checked ? 1 : 0;
 		}
 
 		private void TacDefault36_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault36.CheckState=CheckState.Checked;
-			TacDefault36.TabIndex=1;
+			TacDefault36.TabIndex=TacDefault36.Checked ? 1 : 0;
 		}
 
 		private void TacDefault37_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault37.CheckState=CheckState.Checked;
-			TacDefault37.TabIndex=1;
+			TacDefault37.TabIndex=TacDefault37.Checked ? 1 : 0;
 		}
 
 		private void TacDefault38_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault38.CheckState=CheckState.Checked;
-			TacDefault38.TabIndex=1;
+			TacDefault38.TabIndex=TacDefault38.Checked ? 1 : 0;
 		}
 
 		private void TacDefault39_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault39.CheckState=CheckState.Checked;
-			TacDefault39.TabIndex=1;
+			TacDefault39.TabIndex=TacDefault39.Checked ? 1 : 0;
 		}
 
 		private void TacDefault40_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacDefault40.CheckState=CheckState.Checked;
-			TacDefault40.TabIndex=1;
+			TacDefault40.TabIndex=TacDefault40.Checked ? 1 : 0;
 		}
 
 		private void TacOnline1_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline1.CheckState=CheckState.Checked;
-			TacOnline1.TabIndex=1;
+			TacOnline1.TabIndex=TacOnline1.Checked ? 1 : 0;
 		}
 
 		private void TacOnline2_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline2.CheckState=CheckState.Checked;
-			TacOnline2.TabIndex=1;
+			TacOnline2.TabIndex=TacOnline2.Checked ? 1 : 0;
 		}
 
 		private void TacOnline3_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline3.CheckState=CheckState.Checked;
-			TacOnline3.TabIndex=1;
+			TacOnline3.TabIndex=TacOnline3.Checked ? 1 : 0;
 		}
 
 		private void TacOnline4_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline4.CheckState=CheckState.Checked;
-			TacOnline4.TabIndex=1;
+			TacOnline4.TabIndex=TacOnline4.Checked ? 1 : 0;
 		}
 
 		private void TacOnline5_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline5.CheckState=CheckState.Checked;
-			TacOnline5.TabIndex=1;
+			TacOnline5.TabIndex=TacOnline5.Checked ? 1 : 0;
 		}
 
 		private void TacOnline6_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline6.CheckState=CheckState.Checked;
-			TacOnline6.TabIndex=1;
+			TacOnline6.TabIndex=TacOnline6.Checked ? 1 : 0;
 		}
 
 		private void TacOnline7_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline7.CheckState=CheckState.Checked;
-			TacOnline7.TabIndex=1;
+			TacOnline7.TabIndex=TacOnline7.Checked ? 1 : 0;
 		}
 
 		private void TacOnline8_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline8.CheckState=CheckState.Checked;
-			TacOnline8.TabIndex=1;
+			TacOnline8.TabIndex=TacOnline8.Checked ? 1 : 0;
 		}
 
 		private void TacOnline9_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline9.CheckState=CheckState.Checked;
-			TacOnline9.TabIndex=1;
+			TacOnline9.TabIndex=TacOnline9.Checked ? 1 : 0;
 		}
 
 		private void TacOnline10_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline10.CheckState=CheckState.Checked;
-			TacOnline10.TabIndex=1;
+			TacOnline10.TabIndex=TacOnline10.Checked ? 1 : 0;
 		}
 
 		private void TacOnline11_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline11.CheckState=CheckState.Checked;
-			TacOnline11.TabIndex=1;
+			TacOnline11.TabIndex=TacOnline11.Checked ? 1 : 0;
 		}
 
 		private void TacOnline12_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline12.CheckState=CheckState.Checked;
-			TacOnline12.TabIndex=1;
+			TacOnline12.TabIndex=TacOnline12.Checked ? 1 : 0;
 		}
 
 		private void TacOnline13_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline13.CheckState=CheckState.Checked;
-			TacOnline13.TabIndex=1;
+			TacOnline13.TabIndex=TacOnline13.Checked ? 1 : 0;
 		}
 
 		private void TacOnline14_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline14.CheckState=CheckState.Checked;
-			TacOnline14.TabIndex=1;
+			TacOnline14.TabIndex=TacOnline14.Checked ? 1 : 0;
 		}
 
 		private void TacOnline15_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline15.CheckState=CheckState.Checked;
-			TacOnline15.TabIndex=1;
+			TacOnline15.TabIndex=TacOnline15.Checked ? 1 : 0;
 		}
 
 		private void TacOnline16_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline16.CheckState=CheckState.Checked;
-			TacOnline16.TabIndex=1;
+			TacOnline16.TabIndex=TacOnline16.Checked ? 1 : 0;
 		}
 
 		private void TacOnline17_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline17.CheckState=CheckState.Checked;
-			TacOnline17.TabIndex=1;
+			TacOnline17.TabIndex=TacOnline17.Checked ? 1 : 0;
 		}
 
 		private void TacOnline18_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline18.CheckState=CheckState.Checked;
-			TacOnline18.TabIndex=1;
+			TacOnline18.TabIndex=TacOnline18.Checked ? 1 : 0;
 		}
 
 		private void TacOnline19_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline19.CheckState=CheckState.Checked;
-			TacOnline19.TabIndex=1;
+			TacOnline19.TabIndex=TacOnline19.Checked ? 1 : 0;
 		}
 
 		private void TacOnline20_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline20.CheckState=CheckState.Checked;
-			TacOnline20.TabIndex=1;
+			TacOnline20.TabIndex=TacOnline20.Checked ? 1 : 0;
 		}
 
 		private void TacOnline21_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline21.CheckState=CheckState.Checked;
-			TacOnline21.TabIndex=1;
+			TacOnline21.TabIndex=TacOnline21.Checked ? 1 : 0;
 		}
 
 		private void TacOnline22_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline22.CheckState=CheckState.Checked;
-			TacOnline22.TabIndex=1;
+			TacOnline22.TabIndex=TacOnline22.Checked ? 1 : 0;
 		}
 
 		private void TacOnline23_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline23.CheckState=CheckState.Checked;
-			TacOnline23.TabIndex=1;
+			TacOnline23.TabIndex=TacOnline23.Checked ? 1 : 0;
 		}
 
 		private void TacOnline24_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline24.CheckState=CheckState.Checked;
-			TacOnline24.TabIndex=1;
+			TacOnline24.TabIndex=TacOnline24.Checked ? 1 : 0;
 		}
 
 		private void TacOnline25_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline25.CheckState=CheckState.Checked;
-			TacOnline25.TabIndex=1;
+			TacOnline25.TabIndex=TacOnline25.Checked ? 1 : 0;
 		}
 
 		private void TacOnline26_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline26.CheckState=CheckState.Checked;
-			TacOnline26.TabIndex=1;
+			TacOnline26.TabIndex=TacOnline26.Checked ? 1 : 0;
 		}
 
 		private void TacOnline27_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline27.CheckState=CheckState.Checked;
-			TacOnline27.TabIndex=1;
+			TacOnline27.TabIndex=TacOnline27.Checked ? 1 : 0;
 		}
 
 		private void TacOnline28_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline28.CheckState=CheckState.Checked;
-			TacOnline28.TabIndex=1;
+			TacOnline28.TabIndex=TacOnline28.Checked ? 1 : 0;
 		}
 
 		private void TacOnline29_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline29.CheckState=CheckState.Checked;
-			TacOnline29.TabIndex=1;
+			TacOnline29.TabIndex=TacOnline29.Checked ? 1 : 0;
 		}
 
 		private void TacOnline30_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline30.CheckState=CheckState.Checked;
-			TacOnline30.TabIndex=1;
+			TacOnline30.TabIndex=TacOnline30.Checked ? 1 : 0;
 		}
 
 		private void TacOnline31_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline31.CheckState=CheckState.Checked;
-			TacOnline31.TabIndex=1;
+			TacOnline31.TabIndex=TacOnline31.Checked ? 1 : 0;
 		}
 
 		private void TacOnline32_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline32.CheckState=CheckState.Checked;
-			TacOnline32.TabIndex=1;
+			TacOnline32.TabIndex=TacOnline32.Checked ? 1 : 0;
 		}
 
 		private void TacOnline33_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline33.CheckState=CheckState.Checked;
-			TacOnline33.TabIndex=1;
+			TacOnline33.TabIndex=TacOnline33.Checked ? 1 : 0;
 		}
 
 		private void TacOnline34_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline34.CheckState=CheckState.Checked;
-			TacOnline34.TabIndex=1;
+			TacOnline34.TabIndex=TacOnline34.Checked ? 1 : 0;
 		}
 
 		private void TacOnline35_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline35.CheckState=CheckState.Checked;
-			TacOnline35.TabIndex=1;
+			TacOnline35.TabIndex=TacOnline35.Checked ? 1 : 0;
 		}
 
 		private void TacOnline36_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline36.CheckState=CheckState.Checked;
-			TacOnline36.TabIndex=1;
+			TacOnline36.TabIndex=TacOnline36.Checked ? 1 : 0;
 		}
 
 		private void TacOnline37_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline37.CheckState=CheckState.Checked;
-			TacOnline37.TabIndex=1;
+			TacOnline37.TabIndex=TacOnline37.Checked ? 1 : 0;
 		}
 
 		private void TacOnline38_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline38.CheckState=CheckState.Checked;
-			TacOnline38.TabIndex=1;
+			TacOnline38.TabIndex=TacOnline38.Checked ? 1 : 0;
 		}
 
 		private void TacOnline39_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline39.CheckState=CheckState.Checked;
-			TacOnline39.TabIndex=1;
+			TacOnline39.TabIndex=TacOnline39.Checked ? 1 : 0;
 		}
 
 		private void TacOnline40_CheckedChanged(object sender, System.EventArgs e)
 		{
-			TacOnline40.CheckState=CheckState.Checked;
-			TacOnline40.TabIndex=1;
+			TacOnline40.TabIndex=TacOnline40.Checked ? 1 : 0;
 		}
 
 		private void enterANewDesfireKeyToolStripMenuItem_Click(object sender, EventArgs e)

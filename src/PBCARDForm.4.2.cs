@@ -40,10 +40,10 @@ namespace TorteRix
 					// tag_PAN itself is overwritten with the masked value. Example with
 					// "4000123456789010": the first five characters become "xxxxx", giving
 					// "xxxxx23456789010". Then the text from index 11 to the end, "89010", becomes
-					// "xxxxx", giving "xxxxx234567xxxxx". Any tail becomes exactly five x's, and
-					// Replace acts on every copy of the text it finds, not on a position.
-					tag_PAN = tag_PAN.Replace(tag_PAN.Substring(0,5),"xxxxx");  // remplace une chaine de 5 char par xxxxx
-					tag_PAN = tag_PAN.Replace(tag_PAN.Substring(11,tag_PAN.Length-11),"xxxxx");
+					// "xxxxx", giving "xxxxx234567xxxxx". Any tail becomes exactly five x's; both act
+					// on positions, so a digit group found elsewhere in the number stays.
+					tag_PAN = "xxxxx" + tag_PAN.Substring(5);  // remplace les 5 premiers char par xxxxx
+					tag_PAN = tag_PAN.Substring(0,11) + "xxxxx";
 					TicketTextApp = TicketTextApp.Replace("PAN",tag_PAN);
 				}
 					
@@ -59,8 +59,8 @@ namespace TorteRix
 				if (TicketTextAban.Contains("AUTHO")){ TicketTextAban = TicketTextAban.Replace("AUTHO", tag_auto); }
 				if (TicketTextAban.Contains("PAN"))
 				{ 
-					tag_PAN = tag_PAN.Replace(tag_PAN.Substring(0,5),"xxxxx");  // remplace une chaine de 5 char par xxxxx
-					tag_PAN = tag_PAN.Replace(tag_PAN.Substring(11,tag_PAN.Length-11),"xxxxx");
+					tag_PAN = "xxxxx" + tag_PAN.Substring(5);  // remplace les 5 premiers char par xxxxx
+					tag_PAN = tag_PAN.Substring(0,11) + "xxxxx";
 					TicketTextAban = TicketTextAban.Replace("PAN",tag_PAN);
 				}
 					

@@ -249,7 +249,7 @@ namespace TorteRix
 
                 string Tb = convHexBin(Msg_cold_ATR.Substring(2,1));
 
-                switch (Tb.Substring(0,1))
+                switch (Tb.Substring(3,1))
                 {
                     case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TA1 NOT present");
                                 }
@@ -262,7 +262,7 @@ namespace TorteRix
                                 break;
                 }
 
-                switch (Tb.Substring(1,1))
+                switch (Tb.Substring(2,1))
                 {
                 case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TB1 NOT present");
                             } 
@@ -275,7 +275,7 @@ namespace TorteRix
                         break;
                 }
 
-                switch (Tb.Substring(2,1))
+                switch (Tb.Substring(1,1))
                 {
                     case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TC1 NOT present");
                                  
@@ -289,7 +289,7 @@ namespace TorteRix
                         break;
                 }
 
-                switch (Tb.Substring(3,1))
+                switch (Tb.Substring(0,1))
                 {
                     case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TD1 NOT present");
                                  
@@ -367,7 +367,7 @@ namespace TorteRix
 
                 string Tb = convHexBin(Msg_cold_ATR.Substring(2,1));
 
-                switch (Tb.Substring(0,1))
+                switch (Tb.Substring(3,1))
                 {
                     case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[1].Nodes.Add("TA1 NOT present");
                                   TreeView1.Nodes[0].Nodes[0].Nodes[1].ImageIndex=2;
@@ -387,7 +387,7 @@ namespace TorteRix
                                 break;
                 }
 
-                switch (Tb.Substring(1,1))
+                switch (Tb.Substring(2,1))
                 {
                 case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[1].Nodes.Add("TB1 NOT present");
                              TreeView1.Nodes[0].Nodes[0].Nodes[1].ImageIndex=2;
@@ -404,7 +404,7 @@ namespace TorteRix
                         break;
                 }
 
-                switch (Tb.Substring(2,1))
+                switch (Tb.Substring(1,1))
                 {
                     case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[1].Nodes.Add("TC1 NOT present");
                                   TreeView1.Nodes[0].Nodes[0].Nodes[1].ImageIndex=2;
@@ -421,7 +421,7 @@ namespace TorteRix
                         break;
                 }
 
-                switch (Tb.Substring(3,1))
+                switch (Tb.Substring(0,1))
                 {
                     case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[1].Nodes.Add("TD1 NOT present");
                                   TreeView1.Nodes[0].Nodes[0].Nodes[1].ImageIndex=2;
@@ -555,6 +555,8 @@ namespace TorteRix
                 XmlTextWriter w = new XmlTextWriter(filename, Encoding.UTF8);
                 w.Formatting = Formatting.Indented;
                 w.Indentation += 2;
+                try
+                {
                 w.WriteStartDocument();
                 //   for each root element in the treeview, call the routine to dump the XML
 
@@ -562,10 +564,14 @@ namespace TorteRix
                     {
                         writeNewsML(w, tn, filename);
                     }
+                }
+                finally
+                {
                     //    close will automatically close all open elements.  
                     //    It's important to always have the root element be on the same nest level
                     //    when we call close.
                     w.Close();
+                }
         }
 
         private void writeNewsML(System.Xml.XmlWriter w, TreeNode tn, string filename)
@@ -578,7 +584,7 @@ namespace TorteRix
                 {
                     if (tn.Text != "Attributes")
                     {
-                        w.WriteStartElement(tn.Text);
+                        w.WriteStartElement(XmlConvert.EncodeLocalName(tn.Text));
                         foreach (TreeNode tn2 in tn.Nodes)
                         {
                             //   recurse through each child node to dump it's XML

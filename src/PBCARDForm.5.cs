@@ -127,7 +127,7 @@ using System.IO;
         float somme_commande = 0;
 
 
-        if (fileInfo.CreationTime.Month != today.Date.Month)        // si le mois actuel change 
+        if (fileInfo.CreationTime.Month != today.Date.Month || fileInfo.CreationTime.Year != today.Date.Year)        // si le mois actuel change 
         {
             Directory.Delete("archive", true);
         }
@@ -358,7 +358,7 @@ using System.IO;
             {
                 MessageBox.Show(ErrMsg.Message);
             }
-
+            MaConnection.Close();
         }
     }
     private void Choix_Combobox_supprimer_Click(object sender, EventArgs e)
@@ -370,6 +370,8 @@ using System.IO;
     }
     private void Choix_Combobox_Click(object sender, EventArgs e)
     {
+        if (select_matiere.SelectedItem == null)  // aucune matiere choisie
+            return;
         if (select_matiere.SelectedItem.ToString() == "FRANCAIS")
         {
             select_matiere_qcm_combobox = 1;
@@ -619,6 +621,8 @@ using System.IO;
         Bitmap image = new Bitmap(120, 120, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
         Graphics graph = Graphics.FromImage(image);
         graph.DrawImage(orig, 0, 0, 120, 120);
+        graph.Dispose();
+        orig.Dispose();
         PB_1.Image = image;
         //TextBox2
         TextBox TB_2 = new TextBox();
@@ -636,6 +640,7 @@ using System.IO;
         form_info.Controls.Add(TB_2);
 
         DialogResult result = form_info.ShowDialog();
+        form_info.Dispose();
     }
 
     private void voir_resultat_qcm_Click(object sender, EventArgs e)

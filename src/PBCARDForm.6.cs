@@ -109,7 +109,7 @@ namespace TorteRix
                 {
                     DialogResult dialog = MessageBox.Show(" Impossible d'ajouter la question ...", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-
+                conn.Close();
             }
             else
             {
@@ -157,6 +157,7 @@ namespace TorteRix
                 {
                     DialogResult dialog = MessageBox.Show(" Impossible d'ajouter la question ...", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                conn.Close();
             }
         }
 
@@ -184,6 +185,7 @@ namespace TorteRix
             catch (Exception erreur)
             {
             }
+            conn.Close();
         }
 
         private void bouton_radio_A_CheckedChanged(object sender, EventArgs e)
@@ -275,7 +277,7 @@ namespace TorteRix
             bonne_reponse_tempo = "";
             Bonne_Reponse_QCM_commencer_qcm.Clear();
             reponse_vrai_ou_faux_commencer_qcm.Text = "\r\n\r\n VERDICT";
-            reponse_vrai_ou_faux_commencer_qcm.BackColor = this.BackColor = Color.WhiteSmoke;
+            reponse_vrai_ou_faux_commencer_qcm.BackColor = Color.WhiteSmoke;
             reponse_vrai_ou_faux_commencer_qcm.ForeColor = Color.Black;
 
             if (Convert.ToInt16(numero_commencer_qcm.Text) > 0)
@@ -347,6 +349,7 @@ namespace TorteRix
                     DialogResult dialog = MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
                                              "\r\nDANS LA MATIERE <<  " + matiere_commencer_qcm.Text + "  >>", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                 }
+                conn.Close();
             }
         }
 
@@ -355,7 +358,7 @@ namespace TorteRix
             bonne_reponse_tempo = "";
             Bonne_Reponse_QCM_commencer_qcm.Clear();
             reponse_vrai_ou_faux_commencer_qcm.Text = "\r\n\r\n VERDICT";
-            reponse_vrai_ou_faux_commencer_qcm.BackColor = this.BackColor = Color.WhiteSmoke;
+            reponse_vrai_ou_faux_commencer_qcm.BackColor = Color.WhiteSmoke;
             reponse_vrai_ou_faux_commencer_qcm.ForeColor = Color.Black;
             bouton_valider_choix_qcm.Enabled = true;
             numero_commencer_qcm.Text = (Convert.ToInt16(numero_commencer_qcm.Text) + 1).ToString();
@@ -446,6 +449,7 @@ namespace TorteRix
                 DialogResult dialog = MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
                                              "\r\nDANS LA MATIERE <<  " + matiere_commencer_qcm.Text + "  >>", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
             }
+            conn.Close();
         }
 
         private void aide_choix()

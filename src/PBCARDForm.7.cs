@@ -110,6 +110,10 @@ namespace TorteRix
 
                         dr = form.ShowDialog();
                     }
+                    while (zonetexte.Text == "" && ecriclance.SelectedIndex < 0) // le prenom a ete efface sans choix dans la liste
+                    {
+                        dr = form.ShowDialog();
+                    }
                     
                     if (zonetexte.Text != "")
                     {
@@ -118,7 +122,7 @@ namespace TorteRix
                         
                         DateTime dateTime = DateTime.Now;
                         DialogResult resultatdialogue;
-                        if (fileInfo.CreationTime.Month != dateTime.Date.Month)
+                        if (fileInfo.CreationTime.Month != dateTime.Date.Month || fileInfo.CreationTime.Year != dateTime.Date.Year)
                         {
                             File.Delete(@".\\archive\\prenom_des_candidats.txt");                            
                              File.AppendAllText(@".\\archive\\prenom_des_candidats.txt", zonetexte.Text + "\r\n");
@@ -564,7 +568,7 @@ namespace TorteRix
             reponse_vrai_ou_faux_commencer_qcm.Clear();
             bouton_valider_choix_qcm.Enabled = true;
             reponse_vrai_ou_faux_commencer_qcm.Text = "\r\n\r\n VERDICT";
-            reponse_vrai_ou_faux_commencer_qcm.BackColor = this.BackColor = System.Drawing.Color.WhiteSmoke;
+            reponse_vrai_ou_faux_commencer_qcm.BackColor = System.Drawing.Color.WhiteSmoke;
             reponse_vrai_ou_faux_commencer_qcm.ForeColor = System.Drawing.Color.Black;
         }
 

@@ -202,6 +202,8 @@ namespace TorteRix
 				Bitmap img3 = new Bitmap(120,120,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 				Graphics graph3 = Graphics.FromImage(img3);
                 graph3.DrawImage(image3,0, 0, 120, 120);
+                graph3.Dispose();
+                image3.Dispose();
                 picture3.Image = img3;
 					
 				TextBox tb33 = new TextBox();
@@ -219,6 +221,7 @@ namespace TorteRix
                 f2.Controls.Add(tb33);
                 
 				DialogResult dr2=f2.ShowDialog();
+				f2.Dispose();
 			}
 			//-----------------------------------------------------------------------------------------------------------------------
 			private void affiche_Heure()
@@ -374,7 +377,7 @@ namespace TorteRix
 						Mail_box_mod.Clear();
 						Profession_box_mod.Clear();
 						objcmd.Connection.Close();
-						dataGrid_base.DataSource=dt2;
+						Visualisation_liste();
 					
 					}
 					else
@@ -508,6 +511,7 @@ namespace TorteRix
 				{
 					MessageBox.Show(ep2.Message);
 				}
+				conn.Close();
 				
 				
 				
@@ -622,7 +626,7 @@ namespace TorteRix
 			    {
 					conn.Open();
 					objcmd.Connection=conn;
-					string Chaine1= "SELECT * FROM JALMERA7 WHERE MAIL";
+					string Chaine1= "SELECT * FROM JALMERA7 WHERE MAIL <> ''";
 					     OleDbDataAdapter maDA1 =new OleDbDataAdapter(Chaine1,conn);
 						 DataSet dt1 =new DataSet();
 						 maDA1.Fill(dt1,"JALMERA7");
@@ -644,6 +648,7 @@ namespace TorteRix
 				catch (OleDbException)
 				{
 					DialogResult dr=MessageBox.Show("MAIL INTROUVABLE...","" ,MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+					conn.Close();
 				}
 			
 		}

@@ -348,7 +348,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 									}catch (System.Data.OleDb.OleDbException)
 									{
 										DialogResult Result2 = System.Windows.Forms.MessageBox.Show("Impossible", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
-									
+										con.Close();
 									}
 		}
  void Recherche_Envoi_SMS(object sender, EventArgs e)
@@ -469,9 +469,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 		           string myselectquery = "DELETE * FROM " + "JALMERA7" + " WHERE PRODUIT = ?";
 		           cmd.CommandText = myselectquery;
 		           cmd.Parameters.AddWithValue("@PRODUIT", Nom_box.Text);
-						   OleDbDataAdapter da = new OleDbDataAdapter(cmd);
-						   DataSet ds = new DataSet();
-						   da.Fill(ds, "JALMERA7");
+						   int supprimes = cmd.ExecuteNonQuery();
   
 				if (Nom_box.Text == "")
 				{
@@ -479,6 +477,10 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 						    DialogResult Result2 = System.Windows.Forms.MessageBox.Show("ENTREZ UN PRODUIT A SUPPRIMER !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 				}
 				
+				else if (supprimes == 0)
+				{
+						    DialogResult Result2 = System.Windows.Forms.MessageBox.Show("CE PRODUIT N'EXISTE PAS !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+				}
 				else
 				{
 							  DialogResult Result2 = System.Windows.Forms.MessageBox.Show("SUPPRESSION EFFECTUEE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Information);
@@ -487,17 +489,19 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 				   			  con.Close();
 							}
 			}
-			catch (Exception)
+			catch (Exception ep)
 							{
-								DialogResult Result2 = System.Windows.Forms.MessageBox.Show("CE PRODUIT N'EXISTE PAS !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+								DialogResult Result2 = System.Windows.Forms.MessageBox.Show(ep.Message, "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 							}
+			con.Close();
    }
    
     public void Mail_box_Click_choix(object sender, EventArgs e)
 	{
-		if ((Profession_box.Text != "") && (PreNom_box.Text != ""))
+		decimal quantite, prix;
+		if (decimal.TryParse(Profession_box.Text, out quantite) && decimal.TryParse(PreNom_box.Text, out prix))
 			{
-			decimal Montant_reduc = Convert.ToDecimal(Profession_box.Text) * Convert.ToDecimal(PreNom_box.Text);
+			decimal Montant_reduc = quantite * prix;
       		       Mail_box.Text = Montant_reduc.ToString();
 			}
    		   
@@ -540,12 +544,12 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 			           
 			            DateTimePicker Dt = new DateTimePicker();
 			            Dt.Format = DateTimePickerFormat.Custom;
-			            Emplacement_parking_box.Text =  Dt.Value.ToString();
 			            
 			            
 			            myForm.Controls.Add(Dt);
 			            
 			            myForm.ShowDialog();
+			            Emplacement_parking_box.Text =  Dt.Value.ToString();
 			         
 				}
 	}

@@ -171,6 +171,18 @@ namespace TorteRix.Tests
                 w.Choose("voir_historique", "Paul");
                 w.Click("recherche_historique");
                 Assert.Equal(w.Path2("Base_de_donnee/Paul.txt") + "\n", w.Opened(1));
+
+                // A name already there, then cleared without a choice: the form comes back for one.
+                w.Click("bouton_francais");
+                w.Dialogs.Seen.Clear();
+                w.Dialogs.Answers.Enqueue(f => { foreach (Control c in f.Controls) if (c is TextBox) c.Text = "Paul"; Dialogs.ClickIn(f, "VALIDEZ"); f.Tag = null; });
+                w.Dialogs.Answers.Enqueue(f => f.DialogResult = DialogResult.OK);
+                w.Dialogs.Answers.Enqueue(f => { foreach (Control c in f.Controls) if (c is TextBox) c.Text = ""; Dialogs.ClickIn(f, "VALIDEZ"); f.Tag = null; });
+                w.Dialogs.Answers.Enqueue(f => { foreach (Control c in f.Controls) if (c is ComboBox) ((ComboBox)c).SelectedItem = "Paul"; Dialogs.ClickIn(f, "VALIDEZ"); });
+                w.Click("bouton_commencer_qcm");
+                Assert.Contains("LE PRENOM << Paul >> EXITSE DEJA", w.Dialogs.All);
+                Assert.Equal(4, w.Dialogs.Seen.Count);
+                Assert.Equal("Paul", w.Text("prenom_candidat"));
             }
         }
 
@@ -241,6 +253,7 @@ namespace TorteRix.Tests
                 SaveProduct(w, "", "");
                 Assert.Contains("VEUILLEZ RENSEIGNER LE NOM !!!", w.Dialogs.All);
                 SaveProduct(w, "Riz", "abc");
+                Assert.Contains("Data type mismatch in criteria expression.", w.Dialogs.All);
                 Assert.Equal(0, GridRows(w));
                 SaveProduct(w, "Sucre", "1250,5");
                 object price = null;
@@ -306,6 +319,20 @@ namespace TorteRix.Tests
                 Assert.Contains("Subject: BONJOUR", server.Message);
                 Assert.Contains("Arrivage de riz", server.Message);
                 Assert.False(w.Get<TextBox>("Message_contenu_mail").Visible);
+
+                // A table that holds addresses: they all go to the recipients, less the sender's.
+                using (var db = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + w.Path2("Base_de_donnee/Mybase.mdb")))
+                {
+                    db.Open();
+                    var cmd = db.CreateCommand();
+                    cmd.CommandText = "ALTER TABLE JALMERA7 ADD COLUMN MAIL VARCHAR(100); UPDATE JALMERA7 SET MAIL = 'client@exemple.example';"
+                        + " INSERT INTO JALMERA7 VALUES (1, 'Mil', 300, 'boutique@exemple.example')";
+                    cmd.ExecuteNonQuery();
+                }
+                w.Type("Destinataire_mail", "");
+                w.Type("telephone_box_MAIL", "boutique@exemple.example");
+                w.Click("Rech_ENOI_MAIL");
+                Assert.Equal("client@exemple.example ", w.Text("Destinataire_mail"));
             }
         }
 
@@ -318,8 +345,9 @@ namespace TorteRix.Tests
                 w.Type("PreNom_box", "500");
                 w.Click("Mail_box");
                 Assert.Equal("1500", w.Text("Mail_box"));
+                w.Dialogs.Answers.Enqueue(f => { ((DateTimePicker)f.Controls[0]).Value = new System.DateTime(2026, 3, 5); f.Close(); });
                 w.Click("Emplacement_parking_box");
-                Assert.StartsWith(System.DateTime.Now.ToString("d"), w.Text("Emplacement_parking_box"));
+                Assert.StartsWith("05/03/2026", w.Text("Emplacement_parking_box"));
                 w.Click("Date_sortie_box");
                 Assert.Equal(2, w.Dialogs.Seen.Count);
             }

@@ -55,14 +55,32 @@ namespace TorteRix.Tests
                 Assert.False(w.Get<CheckBox>("IacDefault5").Checked);
                 Assert.True(w.Get<CheckBox>("IacDenial12").Checked);
                 Assert.True(w.Get<CheckBox>("IacOnline28").Checked);
-                Assert.Equal("000001: Plaintext PIN + Signature   '03': If terminal supports", w.Text("CVM_Description1"));
-                Assert.Equal("011110: Plaintext PIN + Signature   '03': If terminal supports", w.Text("CVM_Description2"));
+                Assert.Equal("000001: Plaintext PIN Verification   '03': If terminal supports", w.Text("CVM_Description1"));
+                Assert.Equal("011110: Signature   '03': If terminal supports", w.Text("CVM_Description2"));
                 Assert.Equal("00000000", w.Text("X_Montant"));
 
                 TreeNode pan = null;
                 Ui.Run(() => pan = w.Get<TreeView>("TreeView1").Nodes[0].Nodes[2].Nodes[2].Nodes[0].Nodes[0].Nodes[0]);
                 Ui.Run(() => w.Get<TreeView>("TreeView1").SelectedNode = pan);
                 Assert.Equal(" 8", w.Text("LentextBox"));
+            }
+        }
+
+        [Fact]
+        public void ReadsTheInterfaceBytesThatTheFormatByteAnnounces()
+        {
+            using (var w = new Window())
+            {
+                string card = w.Path2("cards/card_pse.txt");
+                File.WriteAllText(card, File.ReadAllText(card).Replace("ATR 3B6700000073C840130090", "ATR 3B85001122334455"));
+                Ui.Run(() => w.Get<CheckBox>("WarmReset").Checked = true);
+                w.Click("buttonConnect");
+                w.Click("button1");
+                w.Click("buttonStepByStep");
+                string tree = w.Tree();
+                Assert.Equal(2, tree.Split(new[] { "TA1 NOT present\n" }, StringSplitOptions.None).Length - 1);
+                Assert.Equal(2, tree.Split(new[] { "TD1:00\n" }, StringSplitOptions.None).Length - 1);
+                Assert.Equal(2, tree.Split(new[] { "Historical bytes present: 1122334455 (5 bytes)" }, StringSplitOptions.None).Length - 1);
             }
         }
 
@@ -124,7 +142,8 @@ namespace TorteRix.Tests
                 Assert.Equal(System.Drawing.Color.Yellow, w.Get<TextBox>("Description17").BackColor);
                 w.Choose("comboBox_firstGenerate", "TC");
                 string first = w.Text("ValueFirst_Generate");
-                Assert.StartsWith("1st GENERATE AC\r\n\r\nTC\r\n80 2100 00 00 01 50 00 00 00 00 01 50 00  02 50 00 00 80 00 00  09 78 02 50 ", first);
+                string date = ((DateTime)w.Field("date1")).ToString("yy MM dd");
+                Assert.Equal("1st GENERATE AC\r\n\r\nTC\r\n80 2100 00 00 01 50 00 00 00 00 01 50 00  02 50 00 00 80 00 00  09 78 " + date + "  00 00 00 00 00 ", first);
                 string ticket = w.Text("TicketTextBox");
                 Assert.Contains("TRANSACTION ACCEPTEE", ticket);
                 Assert.Contains("CARTE : xxxxx000000xxxxx", ticket);
@@ -178,7 +197,8 @@ namespace TorteRix.Tests
                 Assert.Equal(System.Drawing.Color.Red, w.Get<ComboBox>("comboBox_Serveur").BackColor);
                 Assert.Equal("", w.Text("TicketTextBox"));
                 w.Choose("comboBox_Serveur", "ACCEPTED");
-                Assert.StartsWith("2e GENERATE AC\r\n80 23 00 00 00 00 01 50 00 00 00 00 01 50 00  02 50 00 00 80 00 00", w.Text("Value2_Generate"));
+                string date = ((DateTime)w.Field("date1")).ToString("yy MM dd");
+                Assert.Equal("2e GENERATE AC\r\n80 23 00 00 00 00 01 50 00 00 00 00 01 50 00  02 50 00 00 80 00 00  09 78 " + date + "  00 00 00 00 00", w.Text("Value2_Generate"));
                 w.Choose("comboBox_SecondGenerate", "TC");
                 Assert.Contains("TRANSACTION ACCEPTEE", w.Text("TicketTextBox"));
             }
@@ -206,6 +226,9 @@ namespace TorteRix.Tests
                 Ui.Run(() => w.Get<CheckBox>("TacDenial5").Checked = true);
                 Assert.Equal(1, w.Get<CheckBox>("TacDenial5").TabIndex);
                 Assert.Equal(0, w.Get<CheckBox>("TacOnline5").TabIndex);
+                Ui.Run(() => w.Get<CheckBox>("TacDenial5").Checked = false);
+                Assert.False(w.Get<CheckBox>("TacDenial5").Checked);
+                Assert.Equal(0, w.Get<CheckBox>("TacDenial5").TabIndex);
             }
         }
     }

@@ -141,6 +141,22 @@ namespace TorteRix.Tests
                 Assert.Equal("NEUTRE", w.Field("Choix_transaction"));
                 Assert.Contains("VOTRE TICKET APPARAITRA ICI", w.Text("TicketTextBox"));
                 Assert.Contains("VEUILLEZ ENTRER VOTRE NUMERO DE COMPTE", w.Text("ValueAsciitextBox"));
+
+                // A machine whose dates read month first: a second STOP the same day keeps the archive.
+                Account(w);
+                w.Click("buttonVirement");
+                w.Keys("987");
+                w.Click("ToucheValid");
+                w.Dialogs.Answers.Enqueue(f => Dialogs.ClickIn(f, "OK"));
+                w.Dialogs.Answers.Enqueue(f => f.DialogResult = DialogResult.Cancel);
+                Ui.Run(() =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                    try { typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form.Controls.Find("ToucheStop", true)[0], new object[] { EventArgs.Empty }); }
+                    finally { System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR"); }
+                });
+                w.Pump(1000);
+                Assert.True(File.Exists(w.Path2(yesterday.ToString("'archive/FICHIER-DU-'dd-MM-yyyy'.txt'"))));
             }
         }
 

@@ -32,6 +32,10 @@ namespace TorteRix.Tests
                 w.Click("button1");
                 w.Click("buttonStepByStep");
                 Assert.Contains("ATR < < WARM RESET > > : 3B6700000073C840130090", w.Tree());
+                Ui.Run(() => w.Get<CheckBox>("WarmReset").Checked = false);
+                w.Click("button1");
+                w.Click("buttonStepByStep");
+                Assert.DoesNotContain("WARM RESET", w.Tree());
                 w.Dialogs.Answers.Enqueue(f => Dialogs.ClickIn(f, "buttonOK"));
                 w.Click("buttonDisco");
                 Assert.Null(w.Field("scard"));
@@ -110,13 +114,16 @@ namespace TorteRix.Tests
             using (var w = new Window())
             {
                 w.Click("buttonConnect");
-                w.Call("RunApdu", "00A404000E315041592E5359532E4444463031");
+                w.Click("button1");
+                w.Click("buttonStepByStep");
                 w.Click("saveToolStripMenuItem");
                 var dialog = w.Get<SaveFileDialog>("saveFileDialog");
                 Ui.Run(() => { dialog.FileName = w.Path2("session.txt"); Raise(dialog, "OnFileOk", new CancelEventArgs()); });
                 string script = File.ReadAllText(w.Path2("session.txt"));
                 Assert.Contains("#Sending : \r\n00 A4 04 00 0E 31 50", script);
-                Assert.True(File.Exists(w.Path2("LogArborescence.xml")));
+                var tree = new System.Xml.XmlDocument();
+                tree.Load(w.Path2("LogArborescence.xml"));
+                Assert.Equal("CARD  > > > > > ATR ", System.Xml.XmlConvert.DecodeName(tree.DocumentElement.Name));
 
                 w.Click("buttonClearHisto");
                 w.Click("runALoggedSessionToolStripMenuItem");
