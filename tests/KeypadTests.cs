@@ -152,7 +152,7 @@ namespace TorteRix.Tests
                 Ui.Run(() =>
                 {
                     System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-                    try { typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form.Controls.Find("ToucheStop", true)[0], new object[] { EventArgs.Empty }); }
+                    try { w.Click("ToucheStop"); }
                     finally { System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR"); }
                 });
                 w.Pump(1000);
