@@ -1,8 +1,7 @@
 /*
- * The members that the other PBCARDForm files use and that were missing: the constructor, the
- * shared fields and constants, the card connection and the raw APDU console (RunApdu), and the
- * joins that start the parts nothing else started (step-by-step read, PIN entry on the keypad,
- * first GENERATE AC, keypad operations).
+ * The constructor, the shared fields and constants, the card connection and the raw APDU console
+ * (RunApdu), the command tree, the step-by-step read, PIN entry on the keypad, the first GENERATE AC
+ * choice and the keypad operations.
  */
 using System;
 using System.Configuration;

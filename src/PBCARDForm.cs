@@ -1043,8 +1043,8 @@ namespace TorteRix
         private Label Label_numero_commencer_qcm;
 
         /// <summary>
-        /// Qualified with SpringCardPCSC so the type resolves there even though SpringCard.PCSC is
-        /// also imported. It is private by default and null until assigned.
+        /// Qualified with SpringCardPCSC, the namespace of the card library. It is private by
+        /// default and null until assigned.
         /// </summary>
         SpringCardPCSC.CAPDU lastApdu;
         /// <summary>
