@@ -99,9 +99,9 @@ namespace TorteRix
 				{
 					if (line.Trim().StartsWith("RET"))
 					{
-						wr.WriteLine(line.ToString()+"\n ----------------------------------------------------------------------------------------------------------- \n \n -----------------------------------------------------------------------------------------------------------");
+						wr.WriteLine(line+"\n ----------------------------------------------------------------------------------------------------------- \n \n -----------------------------------------------------------------------------------------------------------");
 					}
-					else if (line.Trim().Length!=0) wr.WriteLine(line.Insert(0,""));
+					else if (line.Trim().Length!=0) wr.WriteLine(line);
 				}
 			}
 			}
@@ -114,7 +114,7 @@ namespace TorteRix
 
 		private static string CreateRandomPassword(int passwordLength)
 		{
-			string AssociativeIntArray = "ABCDEFGHJKLMNOPQRSTUVWXYZ0123456789";
+			string allowedChars = "ABCDEFGHJKLMNOPQRSTUVWXYZ0123456789";
 			char[] output = new char[passwordLength];
 			byte[] randomBytes = new byte[4];
 
@@ -124,7 +124,7 @@ namespace TorteRix
 				for (int i = 0; i < passwordLength; i++)
 				{
 					rng.GetBytes(randomBytes);
-					output[i] = AssociativeIntArray[(int)(BitConverter.ToUInt32(randomBytes, 0) % (uint)AssociativeIntArray.Length)];
+					output[i] = allowedChars[(int)(BitConverter.ToUInt32(randomBytes, 0) % (uint)allowedChars.Length)];
 				}
 			}
 
@@ -141,9 +141,9 @@ namespace TorteRix
 		{
 			Regex l_Regexp = new Regex("^[0-9a-fA-F ]*$");
 			System.IO.Stream fs = new FileStream(openLogFileDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-			StreamReader wr = new StreamReader(fs);
-			string Stringtotalread = wr.ReadToEnd();
-			wr.Close();
+			StreamReader rd = new StreamReader(fs);
+			string Stringtotalread = rd.ReadToEnd();
+			rd.Close();
 			fs.Close();
 			String[] lines= Stringtotalread.Split(delimiterline);
 			foreach (string line in lines)

@@ -71,16 +71,15 @@ namespace TorteRix
             String response;
 
 
-            ImageList __imageList;
-            __imageList = new ImageList();
+            ImageList imageList = new ImageList();
             // The path for the images in the ImageList
-            __imageList.Images.Add(Image.FromFile("./icons/Folder-Blue-Misc.ico"));
-            __imageList.Images.Add(Image.FromFile("./icons/application.ico"));
-            __imageList.Images.Add(Image.FromFile("./icons/FCI.png"));
-            __imageList.Images.Add(Image.FromFile("./icons/Record.png"));
-            __imageList.Images.Add(Image.FromFile("./icons/EF-File.png"));
-            __imageList.Images.Add(Image.FromFile("./icons/Tag.png"));
-            TreeView1.ImageList = __imageList;
+            imageList.Images.Add(Image.FromFile("./icons/Folder-Blue-Misc.ico"));
+            imageList.Images.Add(Image.FromFile("./icons/application.ico"));
+            imageList.Images.Add(Image.FromFile("./icons/FCI.png"));
+            imageList.Images.Add(Image.FromFile("./icons/Record.png"));
+            imageList.Images.Add(Image.FromFile("./icons/EF-File.png"));
+            imageList.Images.Add(Image.FromFile("./icons/Tag.png"));
+            TreeView1.ImageList = imageList;
 
             if (ResponseAPDU == null)
                 response = "";
@@ -675,17 +674,12 @@ namespace TorteRix
 
             i = 0;
 
-            string strchg = SubStringTLV;
-
-            TLV tlv = GetTLVData(strchg);
-
-            tlv1[0] = tlv;
+            tlv1[0] = GetTLVData(SubStringTLV);
 
 
             while (!tlv1[i].sStringNonInterprete.Equals(""))
             {
-                tlv = GetTLVData(tlv1[i].sStringNonInterprete);
-                tlv1[i + 1] = tlv;
+                tlv1[i + 1] = GetTLVData(tlv1[i].sStringNonInterprete);
                 i++;
             }
             i = 0;
@@ -744,14 +738,12 @@ namespace TorteRix
 
                         if (tlv1[i].sTAG == "50")
                         {
-                            tag_label = tlv1[i].sValue;
-                            tag_label = HexString2Ascii(tag_label);
+                            tag_label = HexString2Ascii(tlv1[i].sValue);
                         }
 
                         if (tlv1[i].sTAG == "89")
                         {
-                            tag_auto = tlv1[i].sValue;
-                            tag_auto = HexString2Ascii(tag_auto);
+                            tag_auto = HexString2Ascii(tlv1[i].sValue);
                         }
 
                         if (tlv1[i].sTAG == "5A")
@@ -950,6 +942,6 @@ namespace TorteRix
 
 
         public string HexString2Ascii(string hexString)
-        { StringBuilder sb = new StringBuilder(); for (int i = 0; i <= hexString.Length - 2; i += 2) { sb.Append(Convert.ToString(Convert.ToChar(int.Parse(hexString.Substring(i, 2), System.Globalization.NumberStyles.HexNumber)))); } return sb.ToString(); }
+        { StringBuilder sb = new StringBuilder(); for (int i = 0; i <= hexString.Length - 2; i += 2) { sb.Append(Convert.ToChar(int.Parse(hexString.Substring(i, 2), System.Globalization.NumberStyles.HexNumber))); } return sb.ToString(); }
     }
 }

@@ -14,36 +14,36 @@ namespace TorteRix
     {
         public string convHexBin(string Hex)
         {
-            string temp;
-            string dected;
-            string m_binToDec = "";
+            string digit;
+            string nibble;
+            string binary = "";
 
             for (int i = 0; i < Hex.Length; i++)
             {
-                temp = Convert.ToString(Hex[i]);
-                dected = "";
-                switch (temp)
+                digit = Convert.ToString(Hex[i]);
+                nibble = "";
+                switch (digit)
                 {
-                    case "A": dected += convDecBin(10); break;
-                    case "B": dected += convDecBin(11); break;
-                    case "C": dected += convDecBin(12); break;
-                    case "D": dected += convDecBin(13); break;
-                    case "E": dected += convDecBin(14); break;
-                    case "F": dected += convDecBin(15); break;
-                    default: dected += convDecBin(Convert.ToInt32(temp)); break;
+                    case "A": nibble += convDecBin(10); break;
+                    case "B": nibble += convDecBin(11); break;
+                    case "C": nibble += convDecBin(12); break;
+                    case "D": nibble += convDecBin(13); break;
+                    case "E": nibble += convDecBin(14); break;
+                    case "F": nibble += convDecBin(15); break;
+                    default: nibble += convDecBin(Convert.ToInt32(digit)); break;
                 }
 
-                if (dected.Length < 4)
+                if (nibble.Length < 4)
                 {
-                    for (int j = dected.Length; j < 4; j++)
+                    for (int j = nibble.Length; j < 4; j++)
                     {
-                        dected = "0" + dected;
+                        nibble = "0" + nibble;
                     }
                 }
 
-                m_binToDec += dected;
+                binary += nibble;
             }
-            return m_binToDec;
+            return binary;
         }
 
         private void Add_AUC_Node(TreeNode ParentNode, string AUC_9F07)
@@ -222,7 +222,7 @@ namespace TorteRix
                     }
 
 
-         private void Add_Warm_ATR_Node(string Msg_cold_ATR)
+         private void Add_Warm_ATR_Node(string Msg_warm_ATR)
             {   
                 TreeView1.Nodes[0].Nodes[0].Nodes.Add
                ("ATR < < WARM RESET > > : " + scard.CardAtr.AsString(""));
@@ -230,7 +230,7 @@ namespace TorteRix
                 int lgHisto;
                 int tkb = 0;
 
-                        switch (Msg_cold_ATR.Substring(0,2))
+                        switch (Msg_warm_ATR.Substring(0,2))
                         {
                             case ("3B"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes.Add("TS=3B: Direct convention");
                                            TreeView1.Nodes[0].ImageIndex=0;
@@ -243,18 +243,18 @@ namespace TorteRix
                                         break;
                         }
 
-                TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes.Add("T0=" + Msg_cold_ATR.Substring(2,2));
+                TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes.Add("T0=" + Msg_warm_ATR.Substring(2,2));
                                   TreeView1.Nodes[0].Nodes[0].ImageIndex=1;
                                   TreeView1.Nodes[0].Nodes[0].SelectedImageIndex=1;
 
-                string Tb = convHexBin(Msg_cold_ATR.Substring(2,1));
+                string Tb = convHexBin(Msg_warm_ATR.Substring(2,1));
 
                 switch (Tb.Substring(3,1))
                 {
                     case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TA1 NOT present");
                                 }
                                     break;
-                    case ("1"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TA1=  " + Msg_cold_ATR.Substring(4+tkb*2,2));
+                    case ("1"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TA1=  " + Msg_warm_ATR.Substring(4+tkb*2,2));
                                  tkb += 1;
                                 }
                                 break;
@@ -267,7 +267,7 @@ namespace TorteRix
                 case ("0"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TB1 NOT present");
                             } 
                                 break;
-                case ("1"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TB1:" + Msg_cold_ATR.Substring(4+tkb*2,2));
+                case ("1"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TB1:" + Msg_warm_ATR.Substring(4+tkb*2,2));
                                 tkb += 1;
                             }
                         break;
@@ -281,7 +281,7 @@ namespace TorteRix
                                  
                                 }
                         break;
-                    case ("1"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TC1:" + Msg_cold_ATR.Substring(4+2*tkb,2));
+                    case ("1"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TC1:" + Msg_warm_ATR.Substring(4+2*tkb,2));
                                   tkb += 1;
                                 }
                         break;
@@ -295,7 +295,7 @@ namespace TorteRix
                                  
                                 }
                         break;
-                    case ("1"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TD1:" + Msg_cold_ATR.Substring(4+2*tkb,2));
+                    case ("1"): { TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("TD1:" + Msg_warm_ATR.Substring(4+2*tkb,2));
                                   tkb += 1;
                                 }
                         break;
@@ -303,7 +303,7 @@ namespace TorteRix
                         break;
                 }
 
-                switch (Msg_cold_ATR.Substring(3,1))
+                switch (Msg_warm_ATR.Substring(3,1))
                 {
                     case("A"): lgHisto=10; break;
                     case("B"): lgHisto=11; break;
@@ -311,10 +311,10 @@ namespace TorteRix
                     case("D"): lgHisto=13; break;
                     case("E"): lgHisto=14; break;
                     case("F"): lgHisto=15; break;
-                    default: lgHisto=Convert.ToInt32(Msg_cold_ATR.Substring(3,1)); break;
+                    default: lgHisto=Convert.ToInt32(Msg_warm_ATR.Substring(3,1)); break;
                  }
 
-                     TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("Historical bytes present: " + Msg_cold_ATR.Substring(4+tkb*2,lgHisto*2) + " (" + lgHisto + " bytes)");
+                     TreeView1.Nodes[0].Nodes[0].Nodes[2].Nodes[1].Nodes.Add("Historical bytes present: " + Msg_warm_ATR.Substring(4+tkb*2,lgHisto*2) + " (" + lgHisto + " bytes)");
 
 
                      TreeView1.AfterSelect += new TreeViewEventHandler(treeView1_AfterSelect);
@@ -562,7 +562,7 @@ namespace TorteRix
 
                     foreach (TreeNode tn in TreeView1.Nodes)
                     {
-                        writeNewsML(w, tn, filename);
+                        writeTreeNodeXml(w, tn, filename);
                     }
                 }
                 finally
@@ -574,7 +574,7 @@ namespace TorteRix
                 }
         }
 
-        private void writeNewsML(System.Xml.XmlWriter w, TreeNode tn, string filename)
+        private void writeTreeNodeXml(System.Xml.XmlWriter w, TreeNode tn, string filename)
         {
                 //   check to see if there's nodes under this one first.  If there are, then 
                 //   we want to considering this node to be an Element and therefore write
@@ -588,7 +588,7 @@ namespace TorteRix
                         foreach (TreeNode tn2 in tn.Nodes)
                         {
                             //   recurse through each child node to dump it's XML
-                            writeNewsML(w, tn2, filename);
+                            writeTreeNodeXml(w, tn2, filename);
                         }
                         w.WriteEndElement();
                     }
@@ -598,8 +598,8 @@ namespace TorteRix
                         String Attrvalue;
                         foreach (TreeNode tn1 in tn.Nodes)
                         {
-                            Attr = tn1.Text.Split(System.Convert.ToChar("="))[0];
-                            Attrvalue = tn1.Text.Split(System.Convert.ToChar("="))[1].Split(System.Convert.ToChar("\""))[1];
+                            Attr = tn1.Text.Split('=')[0];
+                            Attrvalue = tn1.Text.Split('=')[1].Split('"')[1];
                             w.WriteAttributeString(Attr, Attrvalue);
                         }
                     }
