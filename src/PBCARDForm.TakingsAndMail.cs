@@ -69,11 +69,11 @@ namespace TorteRix
 																				DecryptFile(@".\\archive\\win32_config" + Nom_box_combo.Text + ".txt", @".\\archive\\historique_commande_recette_temp.txt", sSecretKey);
 																			}
 												
-													   	string[] Slide3 = File.ReadAllLines(@".\\archive\\historique_commande_recette_temp.txt");					   	
-													   	for (int i = 0; i < Slide3.Length; ++i)
+													   	string[] montants = File.ReadAllLines(@".\\archive\\historique_commande_recette_temp.txt");					   	
+													   	for (int i = 0; i < montants.Length; ++i)
 					{
-				    						total_prix = total_prix + Convert.ToInt32(Slide3[i].ToString());
-				    						ResultTextBox.Text = ResultTextBox.Text + "\r\n" + "  " + Slide3[i].ToString() + "       FCFA";
+				    						total_prix = total_prix + Convert.ToInt32(montants[i]);
+				    						ResultTextBox.Text = ResultTextBox.Text + "\r\n" + "  " + montants[i] + "       FCFA";
 			                                                   		}
 													   	ResultTextBox.Text = "\r\n" + "RECETTE DU " + Nom_box_combo.Text + "\r\n_____________________________________\r\n" + ResultTextBox.Text + "\r\n_____________________________________\r\n" + "SOMME TOTALE  =     " + total_prix.ToString() + " FCFA" ;
 													   
@@ -84,7 +84,7 @@ namespace TorteRix
 													   }
 													    else
 													   {
-        													     DialogResult Result3 = System.Windows.Forms.MessageBox.Show("Ce fichier n'existe pas !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);   
+        													     System.Windows.Forms.MessageBox.Show("Ce fichier n'existe pas !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);   
 													   }
 			} 
        		}
@@ -105,11 +105,11 @@ namespace TorteRix
 																				DecryptFile(@".\\archive\\win32_config_30.txt", @".\\archive\\historique_commande_recette_temp_30.txt", sSecretKey);
 																			}
 			
-												   	string[] Slide4 = File.ReadAllLines(@".\\archive\\historique_commande_recette_temp_30.txt");
-				    for (int i = 0; i < Slide4.Length; ++i)
+												   	string[] montants = File.ReadAllLines(@".\\archive\\historique_commande_recette_temp_30.txt");
+				    for (int i = 0; i < montants.Length; ++i)
 					{
-				    						total_prix = total_prix + Convert.ToInt32(Slide4[i].ToString());
-				    						ResultTextBox.Text = ResultTextBox.Text + "\r\n" + "  " + Slide4[i].ToString() + "       FCFA";
+				    						total_prix = total_prix + Convert.ToInt32(montants[i]);
+				    						ResultTextBox.Text = ResultTextBox.Text + "\r\n" + "  " + montants[i] + "       FCFA";
 			                                                   	}
 													   	ResultTextBox.Text = "\r\n" + "SUIVI DES VENTES DU MOIS" + "\r\n_____________________________________\r\n" + ResultTextBox.Text + "\r\n_____________________________________\r\n" + "SOMME TOTALE  =     " + total_prix.ToString() + " FCFA" ;
 													   
@@ -130,11 +130,11 @@ void rectte_journaliere_click(object sender, EventArgs e)
 																				DecryptFile(@".\\archive\\win32_config.txt", @".\\archive\\historique_commande_recette_temp.txt", sSecretKey);
 																			}
 			
-												   	string[] Slide3 = File.ReadAllLines(@".\\archive\\historique_commande_recette_temp.txt");
-				    for (int i = 0; i < Slide3.Length; ++i)
+												   	string[] montants = File.ReadAllLines(@".\\archive\\historique_commande_recette_temp.txt");
+				    for (int i = 0; i < montants.Length; ++i)
 					{
-				    						total_prix = total_prix + Convert.ToInt32(Slide3[i].ToString());
-				    						ResultTextBox.Text = ResultTextBox.Text + "\r\n" + "  " + Slide3[i].ToString() + "       FCFA";
+				    						total_prix = total_prix + Convert.ToInt32(montants[i]);
+				    						ResultTextBox.Text = ResultTextBox.Text + "\r\n" + "  " + montants[i] + "       FCFA";
 			                                                   	}
 													   	ResultTextBox.Text = "\r\n" + "SUIVI DES VENTES DE LA JOURNEE" + "\r\n_____________________________________\r\n" + ResultTextBox.Text + "\r\n_____________________________________\r\n" + "SOMME TOTALE  =     " + total_prix.ToString() + " FCFA" ;
 													   
@@ -251,7 +251,6 @@ private void EncryptFile(string sInputFilename, string sOutputFilename, string s
   Cryptostream.Write(bytearrayinput, 0, bytearrayinput.Length);
   
   Cryptostream.Dispose();
-  Cryptostream.Dispose();
   Cryptostream.Close();
   fsInput.Dispose();
   fsInput.Close();
@@ -300,7 +299,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 			smtp.EnableSsl = useSsl; 
 			try { 
 				smtp.Send(MyMessage);   
-						DialogResult Result5 = System.Windows.Forms.MessageBox.Show("MESSAGE ENVOYE....", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Information);
+						System.Windows.Forms.MessageBox.Show("MESSAGE ENVOYE....", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Information);
 						Message_contenu_mail.Clear(); 
 						Expediteur_mail.Clear(); 
 		            Destinataire_mail.Clear();
@@ -311,7 +310,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 		            Rech_ENOI_MAIL.Visible = true;
 		            Envoi_mail.Visible = true;
 			} catch (Exception) { 
-					DialogResult Result5 = System.Windows.Forms.MessageBox.Show("IMPOSSIBLE D'ENVOYER LE MAIL", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+					System.Windows.Forms.MessageBox.Show("IMPOSSIBLE D'ENVOYER LE MAIL", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 			} 
 		} 
 	} 
@@ -347,7 +346,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 																		con.Close();
 									}catch (System.Data.OleDb.OleDbException)
 									{
-										DialogResult Result2 = System.Windows.Forms.MessageBox.Show("Impossible", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+										System.Windows.Forms.MessageBox.Show("Impossible", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 										con.Close();
 									}
 		}
@@ -373,7 +372,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 									
 									if (Expediteur.Text == ""){
 																
-																DialogResult Result2 = System.Windows.Forms.MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS NOTRE REPERTOIRE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+																System.Windows.Forms.MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS NOTRE REPERTOIRE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 																
 															}
 															else
@@ -396,7 +395,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 		}
 		catch (System.Data.OleDb.OleDbException)
 						{
-							DialogResult Result2 = System.Windows.Forms.MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS NOTRE REPERTOIRE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+							System.Windows.Forms.MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS NOTRE REPERTOIRE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 						}
        		}
  
@@ -426,7 +425,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 												 		  Batiment_box_mod.Text = ds.Tables["JALMERA7"].Rows[i]["BATIMENT"].ToString();
 												 		}
 								if (Nom_box_mod.Text == "" && PreNom_box_mod.Text == ""){
-										DialogResult Result2 = System.Windows.Forms.MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS LA RESIDENCE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+										System.Windows.Forms.MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS LA RESIDENCE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 								}
 								else
 								{
@@ -452,7 +451,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 							}
 							catch (System.Data.OleDb.OleDbException)
 							{
-								DialogResult Result2 = System.Windows.Forms.MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS NOTRE REPERTOIRE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+								System.Windows.Forms.MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS NOTRE REPERTOIRE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 							}
        		}
  
@@ -474,16 +473,16 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 				if (Nom_box.Text == "")
 				{
 						
-						    DialogResult Result2 = System.Windows.Forms.MessageBox.Show("ENTREZ UN PRODUIT A SUPPRIMER !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+						    System.Windows.Forms.MessageBox.Show("ENTREZ UN PRODUIT A SUPPRIMER !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 				}
 				
 				else if (supprimes == 0)
 				{
-						    DialogResult Result2 = System.Windows.Forms.MessageBox.Show("CE PRODUIT N'EXISTE PAS !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+						    System.Windows.Forms.MessageBox.Show("CE PRODUIT N'EXISTE PAS !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 				}
 				else
 				{
-							  DialogResult Result2 = System.Windows.Forms.MessageBox.Show("SUPPRESSION EFFECTUEE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Information);
+							  System.Windows.Forms.MessageBox.Show("SUPPRESSION EFFECTUEE !!!", "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Information);
 							  Nom_box.Clear();
 							  PreNom_box.Clear();
 				   			  con.Close();
@@ -491,7 +490,7 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 			}
 			catch (Exception ep)
 							{
-								DialogResult Result2 = System.Windows.Forms.MessageBox.Show(ep.Message, "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
+								System.Windows.Forms.MessageBox.Show(ep.Message, "", MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Error);
 							}
 			con.Close();
    }
@@ -501,8 +500,8 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 		decimal quantite, prix;
 		if (decimal.TryParse(Profession_box.Text, out quantite) && decimal.TryParse(PreNom_box.Text, out prix))
 			{
-			decimal Montant_reduc = quantite * prix;
-      		       Mail_box.Text = Montant_reduc.ToString();
+			decimal montant_total = quantite * prix;
+      		       Mail_box.Text = montant_total.ToString();
 			}
    		   
 	}
