@@ -353,7 +353,7 @@ namespace TorteRix
 						 maDA2.SelectCommand.Parameters.AddWithValue("?", telephone_box_mod.Text);
 						 DataSet dt2 =new DataSet();
 						 maDA2.Fill(dt2,"JALMERA7");
-						 DialogResult dr2= MessageBox.Show("SUPPRESSION EFFECTUEE !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+						 MessageBox.Show("SUPPRESSION EFFECTUEE !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 						telephone_box_mod.ReadOnly=false;
 						Nom_box_mod.Visible=false;
 						PreNom_box_mod.Visible=false;
@@ -446,7 +446,7 @@ namespace TorteRix
 						}
 						else
 							{
-							DialogResult dr= MessageBox.Show("ENTRER UN PRODUIT !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+							MessageBox.Show("ENTRER UN PRODUIT !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
 							}
 						
 						
@@ -467,7 +467,7 @@ namespace TorteRix
 						}
 						else
 							{
-							DialogResult dr11=MessageBox.Show("ENTRER UN CODE_BARRE !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+							MessageBox.Show("ENTRER UN CODE_BARRE !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
 							}
 						
 						
@@ -488,7 +488,7 @@ namespace TorteRix
 						}
 						else
 							{
-							DialogResult dr12=MessageBox.Show("ENTRER UNE DATE D'ENTREE !!!","" ,MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+							MessageBox.Show("ENTRER UNE DATE D'ENTREE !!!","" ,MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
 							}
 						
 						
@@ -580,7 +580,7 @@ namespace TorteRix
 					}
 					if(Nom_box_mod.Text=="" && PreNom_box_mod.Text=="")      //si personne introuvable dans le repertoire
 					{
-						DialogResult dr11=MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS LA RESIDENCE !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+						MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS LA RESIDENCE !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
 					}
 					else                                                     //si personne trouvée dans le repertoire
 						{
@@ -607,7 +607,7 @@ namespace TorteRix
 			    }
 				catch (OleDbException)
 				{
-					DialogResult dr=MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS NOTRE REPERTOIRE !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Error);				    
+					MessageBox.Show("CE NUMERO DE TELEPHONE N'EXISTE PAS DANS NOTRE REPERTOIRE !!!" ,"",MessageBoxButtons.OKCancel, MessageBoxIcon.Error);				    
 				}
 				
 			
@@ -647,7 +647,7 @@ namespace TorteRix
 			    }
 				catch (OleDbException)
 				{
-					DialogResult dr=MessageBox.Show("MAIL INTROUVABLE...","" ,MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+					MessageBox.Show("MAIL INTROUVABLE...","" ,MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
 					conn.Close();
 				}
 			

@@ -56,7 +56,7 @@ namespace TorteRix
 							cmd.ExecuteNonQuery();
 							
 							
-							DialogResult Rep =  MessageBox.Show("SUCCES!! PRODUIT ENREGISTRE...", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+							MessageBox.Show("SUCCES!! PRODUIT ENREGISTRE...", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
 							
 							// VIDER LES STRUCTURES "BOXS_"
 							telephone_box.Clear();
@@ -113,7 +113,7 @@ namespace TorteRix
 				try 
 					{
 						cmd.ExecuteNonQuery();
-						DialogResult Rep =  MessageBox.Show("SUCCESS!! INSCRIPTION REUSSIE", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+						MessageBox.Show("SUCCESS!! INSCRIPTION REUSSIE", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
 						
 						// VIDER LES STRUCTURES "BOXS_"
 						telephone_box.Clear();
@@ -133,28 +133,28 @@ namespace TorteRix
 					
 					if (Nom_box.Text.Equals(""))
 					{
-						DialogResult Rep =  MessageBox.Show("VEUILLEZ RENSEIGNER LE NOM !!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
+						MessageBox.Show("VEUILLEZ RENSEIGNER LE NOM !!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
 					}
 
 					else if (PreNom_box.Text.Equals(""))
 					{
-						DialogResult Rep =  MessageBox.Show("VEUILLEZ RENSEIGNER LE PRENOM!!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
+						MessageBox.Show("VEUILLEZ RENSEIGNER LE PRENOM!!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
 					}
 					
 					else if (Profession_box.Text.Equals(""))
 					{
-						DialogResult Rep =  MessageBox.Show("VEUILLEZ RENSEIGNER LA PROFESSION!!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
+						MessageBox.Show("VEUILLEZ RENSEIGNER LA PROFESSION!!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
 					}
 			
 					
 					else if (telephone_box.Text.Equals("")||canConvert==false)
 					{
-						DialogResult Rep =  MessageBox.Show("VEUILLEZ RENSEIGNER LE NUMERO DE TELEPHONE!!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
+						MessageBox.Show("VEUILLEZ RENSEIGNER LE NUMERO DE TELEPHONE!!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
 					}
 					
 					else
 					{
-						DialogResult Rep =  MessageBox.Show("CE NUMERO DE TELEPHONE EXISTE DEJA DANS NOTRE BASE DE DONNEE!!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
+						MessageBox.Show("CE NUMERO DE TELEPHONE EXISTE DEJA DANS NOTRE BASE DE DONNEE!!!", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop);
 					}
 				}
 					

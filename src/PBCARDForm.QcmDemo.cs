@@ -105,7 +105,7 @@ namespace TorteRix
                     // si ajout d'un nouvelle prenom celui cci sera ajouter au combo
                     while (ecriclance.Items.Contains(zonetexte.Text) == true) // si le prenom entrer existe dejas proposse du select .
                     {
-                        DialogResult dialok = MessageBox.Show("LE PRENOM << " + zonetexte.Text + " >> EXITSE DEJA ..\r\n SELECTIONNEZ VOTRE PRENOM DANS LA LISTE", "",
+                        MessageBox.Show("LE PRENOM << " + zonetexte.Text + " >> EXITSE DEJA ..\r\n SELECTIONNEZ VOTRE PRENOM DANS LA LISTE", "",
                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
                         dr = form.ShowDialog();

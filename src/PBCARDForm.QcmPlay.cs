@@ -36,16 +36,16 @@ namespace TorteRix
                 if (Bonne_Reponse_QCM.Text == "" || Question_QCM.Text == "" ||
                     Reponse_QCM_A.Text == "" || Reponse_QCM_B.Text == "" || Reponse_QCM_C.Text == "" || Reponse_QCM_D.Text == "")
                 {
-                    DialogResult dialog = MessageBox.Show("REMPLISSEZ TOUS LES CHAMPS ...", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+                    MessageBox.Show("REMPLISSEZ TOUS LES CHAMPS ...", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                 }
                 else if ((numero_QCM.Text == "") || (select_matiere.Text == ""))
                 {
-                    DialogResult dialog = MessageBox.Show("CHOISISSEZ UNE MATIERE ...", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+                    MessageBox.Show("CHOISISSEZ UNE MATIERE ...", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                 }
                 else if (Bonne_Reponse_QCM.Text != Reponse_QCM_A.Text && Bonne_Reponse_QCM.Text != Reponse_QCM_B.Text &&
                          Bonne_Reponse_QCM.Text != Reponse_QCM_C.Text && Bonne_Reponse_QCM.Text != Reponse_QCM_D.Text)
                 {
-                    DialogResult dialog = MessageBox.Show("INCOHERENCE ENTRE LA BONNE REPONSE ET LES CHOIX PROPOSES...",
+                    MessageBox.Show("INCOHERENCE ENTRE LA BONNE REPONSE ET LES CHOIX PROPOSES...",
                                                           "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                 }
                 else
@@ -95,7 +95,7 @@ namespace TorteRix
                 try
                 {
                     cmd.ExecuteNonQuery();
-                    DialogResult dialog = MessageBox.Show("BRAVO! QCM ENREGISTRE DANS " + " << " +
+                    MessageBox.Show("BRAVO! QCM ENREGISTRE DANS " + " << " +
                                                             select_matiere.SelectedItem.ToString() + " >> " + " ...", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     numero_QCM.Clear();
                     Bonne_Reponse_QCM.Clear();
@@ -107,7 +107,7 @@ namespace TorteRix
                 }
                 catch (OleDbException erreur)
                 {
-                    DialogResult dialog = MessageBox.Show(" Impossible d'ajouter la question ...", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(" Impossible d'ajouter la question ...", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 conn.Close();
             }
@@ -130,7 +130,7 @@ namespace TorteRix
                 }
                 catch (OleDbException erreur)
                 {
-                    DialogResult dialog = MessageBox.Show(" Impossible d'ajouter la question ...", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(" Impossible d'ajouter la question ...", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 cmd.CommandText = "INSERT INTO " + select_matiere.SelectedItem.ToString() + " VALUES (?,?,?,?,?,?,?)";
                 cmd.Parameters.AddWithValue("@numero", numero_QCM.Text);
@@ -143,7 +143,7 @@ namespace TorteRix
                 try
                 {
                     cmd.ExecuteNonQuery();
-                    DialogResult dialog = MessageBox.Show("BRAVO! QCM ENREGISTRE DANS " + " << " +
+                    MessageBox.Show("BRAVO! QCM ENREGISTRE DANS " + " << " +
                                                             select_matiere.SelectedItem.ToString() + " >> " + " ...", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     numero_QCM.Clear();
                     Bonne_Reponse_QCM.Clear();
@@ -155,7 +155,7 @@ namespace TorteRix
                 }
                 catch (OleDbException erreur)
                 {
-                    DialogResult dialog = MessageBox.Show(" Impossible d'ajouter la question ...", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(" Impossible d'ajouter la question ...", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 conn.Close();
             }
@@ -318,7 +318,7 @@ namespace TorteRix
                     }
                     else
                     {
-                        DialogResult dialog = MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
+                        MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
                                              "\r\nDANS LA MATIERE <<  " + matiere_commencer_qcm.Text + "  >>", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                         Reponse_QCM_A_commencer_qcm.Clear();
                         Reponse_QCM_B_commencer_qcm.Clear();
@@ -346,7 +346,7 @@ namespace TorteRix
                 }
                 catch (Exception erreur)
                 {
-                    DialogResult dialog = MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
+                    MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
                                              "\r\nDANS LA MATIERE <<  " + matiere_commencer_qcm.Text + "  >>", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                 }
                 conn.Close();
@@ -416,7 +416,7 @@ namespace TorteRix
                 }
                 else
                 {
-                    DialogResult dialog = MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
+                    MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
                                              "\r\nDANS LA MATIERE <<  " + matiere_commencer_qcm.Text + "  >>", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                     Reponse_QCM_A_commencer_qcm.Clear();
                     Reponse_QCM_B_commencer_qcm.Clear();
@@ -446,7 +446,7 @@ namespace TorteRix
             }
             catch (Exception erreur)
             {
-                DialogResult dialog = MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
+                MessageBox.Show("VERIFIEZ QUE VOUS AVEZ LA QUESTION << " + numero_commencer_qcm.Text + " >>" +
                                              "\r\nDANS LA MATIERE <<  " + matiere_commencer_qcm.Text + "  >>", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
             }
             conn.Close();

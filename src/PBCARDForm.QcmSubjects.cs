@@ -251,7 +251,7 @@ using System.IO;
         else
         {
             // afficher message d'erreur somme = 0
-            DialogResult messageBoxVB = System.Windows.Forms.MessageBox.Show("SELECTIONNEZ AU MOINS UN PRODUIT !!!",
+            System.Windows.Forms.MessageBox.Show("SELECTIONNEZ AU MOINS UN PRODUIT !!!",
             "",
             System.Windows.Forms.MessageBoxButtons.OKCancel,
             System.Windows.Forms.MessageBoxIcon.Asterisk);
@@ -415,7 +415,7 @@ using System.IO;
         //on ne peut pas valider sans avoir faire un choix
         if (bouton_radio_A.Checked == false && bouton_radio_B.Checked == false && bouton_radio_C.Checked == false && bouton_radio_D.Checked == false)
         {
-            DialogResult messageBoxVB = System.Windows.Forms.MessageBox.Show(" VEUILLEZ FAIRE UN CHOIX...",
+            System.Windows.Forms.MessageBox.Show(" VEUILLEZ FAIRE UN CHOIX...",
             "",
             System.Windows.Forms.MessageBoxButtons.OK,
             System.Windows.Forms.MessageBoxIcon.Hand);
