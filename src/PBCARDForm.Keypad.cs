@@ -220,7 +220,7 @@ namespace TorteRix
 				f2.Controls.Add(picture3);
                 f2.Controls.Add(tb33);
                 
-				DialogResult dr2=f2.ShowDialog();
+				f2.ShowDialog();
 				f2.Dispose();
 			}
 			//-----------------------------------------------------------------------------------------------------------------------
@@ -237,8 +237,8 @@ namespace TorteRix
 		//------------------------------------------- BOUTON OK  ENVOIE -----------------------------------------------------------
 		private void ToucheOk_Click(object sender, EventArgs e)
 		{
-			string path2=File.ReadAllText("Nom_etablissement.txt");                 //ON PREND LE NOM DE L'ETABLISSEMENT ECRIT DANS NOM_ETABLISSEMENT.TXT
-			path2="\r\n"+path2+"\r\n";
+			string nom_etablissement=File.ReadAllText("Nom_etablissement.txt");                 //ON PREND LE NOM DE L'ETABLISSEMENT ECRIT DANS NOM_ETABLISSEMENT.TXT
+			nom_etablissement="\r\n"+nom_etablissement+"\r\n";
 			DateTime date = DateTime.Now;
 			if(LentextBox.Text.Length>3)
 			{
@@ -267,7 +267,7 @@ namespace TorteRix
 				{
 					if(Choix_transaction.CompareTo("Virement")==0)    // imprimer ticket virement
 						{
-							TicketTextBox.Text=path2+"\r\n\r\n NUMERO DE TICKET : "+code.Substring(0,10)+"\r\n=============================\r\nOPERATION DE "+Choix_transaction.ToUpper()+"\r\n\r\nDATE DE "+Choix_transaction.ToUpper()+": "+date.ToString(System.Globalization.CultureInfo.InvariantCulture)+"\r\n\r\nN° COMPTE : "+LentextBox.Text+"\r\n\r\nCOMPTE A CREDITER : "+COmpte_Crediter_label.Text+"\r\n\r\n============================\r\nMERCI DE VOTRE VISITE ET A BIENTOT ...";
+							TicketTextBox.Text=nom_etablissement+"\r\n\r\n NUMERO DE TICKET : "+code.Substring(0,10)+"\r\n=============================\r\nOPERATION DE "+Choix_transaction.ToUpper()+"\r\n\r\nDATE DE "+Choix_transaction.ToUpper()+": "+date.ToString(System.Globalization.CultureInfo.InvariantCulture)+"\r\n\r\nN° COMPTE : "+LentextBox.Text+"\r\n\r\nCOMPTE A CREDITER : "+COmpte_Crediter_label.Text+"\r\n\r\n============================\r\nMERCI DE VOTRE VISITE ET A BIENTOT ...";
 							ToucheStop.Enabled= true;
 							ToucheStop.BackColor= Color.GreenYellow;
 							
@@ -287,7 +287,7 @@ namespace TorteRix
 							ToucheValid.BackColor= Color.White;
 							buttonHome.Visible=false;
 							string aff="\r\n"+LN10000_FCFA.Text+"    Billets de ====> "+Description1.Text+" FCFA\r\n"+LN5000_FCFA.Text+"    Billets de ====> "+Description2.Text+" FCFA\r\n"+LN2500_FCFA.Text+"    Billets de ====> "+Description3.Text+" FCFA\r\n"+LN2000_FCFA.Text+"    Billets de ====> "+Description4.Text+" FCFA\r\n"+LN1000_FCFA.Text+"    Billets de ====> "+Description5.Text+" FCFA\r\n"+LN500_FCFA.Text+"    Billets de ====> "+Description6.Text+" FCFA\r\n\r\nTOTAL DEPOT =  "+Total_billet.Text+"  FCFA\r\n";
-							TicketTextBox.Text=path2+"\r\n\r\n NUMERO DE TICKET : "+code.Substring(0,10)+"\r\n=============================\r\nOPERATION DE "+Choix_transaction+"\r\n\r\nDATE DE "+Choix_transaction+": "+date.ToString(System.Globalization.CultureInfo.InvariantCulture)+"\r\n\r\nN° COMPTE : "+LentextBox.Text+"\r\n"+aff+"\r\n============================\r\nMERCI DE VOTRE VISITE ET A BIENTOT ...";
+							TicketTextBox.Text=nom_etablissement+"\r\n\r\n NUMERO DE TICKET : "+code.Substring(0,10)+"\r\n=============================\r\nOPERATION DE "+Choix_transaction+"\r\n\r\nDATE DE "+Choix_transaction+": "+date.ToString(System.Globalization.CultureInfo.InvariantCulture)+"\r\n\r\nN° COMPTE : "+LentextBox.Text+"\r\n"+aff+"\r\n============================\r\nMERCI DE VOTRE VISITE ET A BIENTOT ...";
 							ValueAsciitextBox.Text="\r\n\t\tOPERATION REUSSIE\r\n\r\n   ENVOYEZ VOTRE DEMANDE (APPUYER SUR ENVOYEZ) ... ";
 							TicketTextBox.Font = new Font("Bodonit", 10, FontStyle.Regular);
 						}
@@ -300,7 +300,7 @@ namespace TorteRix
 								ValueAsciitextBox.Text="\r\nMONTANT : "+ValueAsciitextBox.Text+" FCFA";
 								ValueAsciitextBox.Font = new Font("Bodonit", 13, FontStyle.Bold);
 								TicketTextBox.Font = new Font("Bodonit", 12, FontStyle.Regular);
-								TicketTextBox.Text=path2+"\r\n\r\n NUMERO DE TICKET : "+code.Substring(0,10)+"\r\n=============================\r\nOPERATION DE "+Choix_transaction+"\r\n\r\nDATE DE "+Choix_transaction+": "+date.ToString(System.Globalization.CultureInfo.InvariantCulture)+"\r\n\r\nN° COMPTE : "+LentextBox.Text+"\r\n"+ValueAsciitextBox.Text+"\r\n============================\r\nMERCI DE VOTRE VISITE ET A BIENTOT ...";
+								TicketTextBox.Text=nom_etablissement+"\r\n\r\n NUMERO DE TICKET : "+code.Substring(0,10)+"\r\n=============================\r\nOPERATION DE "+Choix_transaction+"\r\n\r\nDATE DE "+Choix_transaction+": "+date.ToString(System.Globalization.CultureInfo.InvariantCulture)+"\r\n\r\nN° COMPTE : "+LentextBox.Text+"\r\n"+ValueAsciitextBox.Text+"\r\n============================\r\nMERCI DE VOTRE VISITE ET A BIENTOT ...";
 								ValueAsciitextBox.Text="\r\n\t\tOPERATION REUSSIE\r\n\r\n   ENVOYEZ VOTRE DEMANDE (APPUYER SUR ENVOYEZ) ... ";
 								desactive_bouton();
 							}
@@ -332,7 +332,6 @@ namespace TorteRix
 		}
 			private void Suppression_personne_click(object sender, EventArgs e)
 		{
-			Catalog MyBase2 = new ADOX.Catalog();
 			
 			if (File.Exists(".\\\\Base_de_donnee\\\\Mybase.mdb"))
 			{
@@ -420,7 +419,6 @@ namespace TorteRix
 		//-------------------------BOUTON RECHERCHE clientele contact ------------------------------------
 		private void recherche_personne_click(object sender, EventArgs e)
 		{
-			Catalog MyBase = new ADOX.Catalog();
 			
 			if (File.Exists(".\\\\Base_de_donnee\\\\Mybase.mdb"))
 			{
@@ -555,7 +553,6 @@ namespace TorteRix
 		//-----------------------BOUTON RECHERCHE DU RESIDENT DANS LA CLIENTELE POUR MODIFIER ET ENVOYER -----------------
 		private void Recherche_envoi_sms(object sender, EventArgs e)
 		{
-			Catalog MyBase = new ADOX.Catalog();
 			OleDbConnection conn = new OleDbConnection
 											("provider=microsoft.jet.oledb.4.0;data source=.\\\\Base_de_donnee\\\\Mybase.mdb;Persist Security Info=False");
 				OleDbCommand objcmd = new OleDbCommand();
@@ -618,7 +615,6 @@ namespace TorteRix
 		private void Remplissage_MAIL()
 		{
 			
-			Catalog MyBase = new ADOX.Catalog();
 			OleDbConnection conn = new OleDbConnection
 											("provider=microsoft.jet.oledb.4.0;data source=.\\\\Base_de_donnee\\\\Mybase.mdb;Persist Security Info=False");
 				OleDbCommand objcmd = new OleDbCommand();

@@ -167,7 +167,6 @@ namespace TorteRix
 		
 		public void Visualisation_liste()
 		{
-			ADOX.Catalog catalog = new ADOX.Catalog();
 				
 				//VERIFIER ET CRAEER S'IL N'Y PAS ENCORE LE FICHIER DANS L'EMPLACEMENT DESIGNE
 				

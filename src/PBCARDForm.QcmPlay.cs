@@ -165,7 +165,6 @@ namespace TorteRix
         {
             increment = 0;
             //********** Compter le nombre de question******
-            ADOX.Catalog cat = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(
                                      "provider=microsoft.jet.oledb.4.0;data source=.\\\\Base_de_donnee\\\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();
@@ -285,7 +284,6 @@ namespace TorteRix
                 if (Convert.ToInt16(numero_commencer_qcm.Text) > 1)
                     numero_commencer_qcm.Text = (Convert.ToInt16(numero_commencer_qcm.Text) - 1).ToString();
                 bouton_valider_choix_qcm.Enabled = true;
-                ADOX.Catalog cat = new ADOX.Catalog();
                 OleDbConnection conn = new OleDbConnection(
                                              "provider=microsoft.jet.oledb.4.0;data source=.\\\\Base_de_donnee\\\\Mybase.mdb;Persist Security Info=False");
                 OleDbCommand cmd = new OleDbCommand();
@@ -362,7 +360,6 @@ namespace TorteRix
             reponse_vrai_ou_faux_commencer_qcm.ForeColor = Color.Black;
             bouton_valider_choix_qcm.Enabled = true;
             numero_commencer_qcm.Text = (Convert.ToInt16(numero_commencer_qcm.Text) + 1).ToString();
-            ADOX.Catalog cat = new ADOX.Catalog();
             OleDbConnection conn = new OleDbConnection(
                                          "provider=microsoft.jet.oledb.4.0;data source=.\\\\Base_de_donnee\\\\Mybase.mdb;Persist Security Info=False");
             OleDbCommand cmd = new OleDbCommand();

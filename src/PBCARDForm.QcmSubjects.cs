@@ -328,7 +328,6 @@ using System.IO;
     }
     private void Choix_Combobox_visu_Click(object sender, EventArgs e)
     {
-        ADOX.Catalog cat = new ADOX.Catalog();
         if (File.Exists(@".\\Base_de_donnee\\Mybase.mdb"))
         {
             System.Data.OleDb.OleDbConnection MaConnection = new System.Data.OleDb.OleDbConnection("provider=microsoft.jet.oledb.4.0;data source=.\\\\Base_de_donnee\\\\Mybase.mdb;Persist Security Info=False");

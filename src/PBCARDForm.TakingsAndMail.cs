@@ -319,7 +319,6 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
  //variables envoi sms
  void Remplissage_SMS()
     {
-    	ADOX.Catalog cat = new ADOX.Catalog();
 							       OleDbConnection con = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
 							       OleDbCommand cmd = new OleDbCommand();
 							       try {con.Open();
@@ -352,7 +351,6 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
 		}
  void Recherche_Envoi_SMS(object sender, EventArgs e)
     {
-    	ADOX.Catalog cat = new ADOX.Catalog();
 					       OleDbConnection con = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
 					       OleDbCommand cmd = new OleDbCommand();
 					       try {
@@ -403,7 +401,6 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
     {
 	
 		
-						       ADOX.Catalog cat = new ADOX.Catalog();
 						       OleDbConnection con = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
 						       OleDbCommand cmd = new OleDbCommand();
 						       try {
@@ -459,7 +456,6 @@ private void DecryptFile(string sInputFilename, string sOutputFilename, string s
  void Modifier_resident(object sender, EventArgs e)
    {
    		
-   		ADOX.Catalog cat = new ADOX.Catalog();
 		       OleDbConnection con = new OleDbConnection(@"provider=microsoft.jet.oledb.4.0;data source=.\\Base_de_donnee\\Mybase.mdb;Persist Security Info=False");
 		       OleDbCommand cmd = new OleDbCommand();
 		       try {
