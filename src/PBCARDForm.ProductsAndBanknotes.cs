@@ -221,8 +221,8 @@ namespace TorteRix
 				}
 			
 		}
-		//事情 FONCTIONS BOUTONS
-		//事情 事件 FONCTION TOUCHE STOP
+		// FONCTIONS BOUTONS
+		// FONCTION TOUCHE STOP
 		void ToucheStop_Click(object sender, EventArgs e)
 		{
 			
@@ -316,7 +316,6 @@ namespace TorteRix
 			
 			
 			// IMPRESSION DU FICHIER TEXTE VIA IMPRIMANTE TICKET 
-			FileInfo fileInfo2 = new FileInfo("Fichier_Transactions.txt");
          	
 	         		print();
 					
@@ -358,9 +357,7 @@ namespace TorteRix
 				Afficher_Masquer();
 
 		}
-		//事情Fonctions touches de la monnaie
-		//事情Fonctions touches de la monnaie
-		//事情Fonctions touches de la monnaie
+		// Fonctions touches de la monnaie
 		private void somme_billet()
 		{
 			int Resultat;
@@ -368,14 +365,14 @@ namespace TorteRix
 			Total_billet.Text = Resultat.ToString();
 		}
 		
-		//事情 FONCTIONS Touches +-
+		// FONCTIONS Touches +-
 		void Add_10000_click(object sender, EventArgs e)
 		{
 			Int32 temporaire = (Convert.ToInt16(LN10000_FCFA.Text))+1;
 			LN10000_FCFA.Text = temporaire.ToString();
 			somme_billet();
 		}
-		//事情 事件 FONCTION TOUCHE Del_10000_FCFA
+		// FONCTION TOUCHE Del_10000_FCFA
 		void Del_10000_click(object sender, EventArgs e)
 		{
 			if (Convert.ToInt16(LN10000_FCFA.Text)>=1)
@@ -391,7 +388,7 @@ namespace TorteRix
 			LN5000_FCFA.Text = temporaire.ToString();
 			somme_billet();
 		}
-		//事情 事件 FONCTION TOUCHE Del_5000_FCFA
+		// FONCTION TOUCHE Del_5000_FCFA
 		void Del_5000_click(object sender, EventArgs e)
 		{
 			if (Convert.ToInt16(LN5000_FCFA.Text)>=1)
@@ -408,7 +405,7 @@ namespace TorteRix
 			LN2500_FCFA.Text = temporaire.ToString();
 			somme_billet();
 		}
-		//事情 事件 FONCTION TOUCHE Del_2500_FCFA
+		// FONCTION TOUCHE Del_2500_FCFA
 		void Del_2500_click(object sender, EventArgs e)
 		{
 			if (Convert.ToInt16(LN2500_FCFA.Text)>=1)
@@ -425,7 +422,7 @@ namespace TorteRix
 			LN2000_FCFA.Text = temporaire.ToString();
 			somme_billet();
 		}
-		//事情 事件 FONCTION TOUCHE Del_2000_FCFA
+		// FONCTION TOUCHE Del_2000_FCFA
 		void Del_2000_click(object sender, EventArgs e)
 		{
 			if (Convert.ToInt16(LN2000_FCFA.Text)>=1)
@@ -442,7 +439,7 @@ namespace TorteRix
 			LN1000_FCFA.Text = temporaire.ToString();
 			somme_billet();
 		}
-		//事情 事件 FONCTION TOUCHE Del_1000_FCFA
+		// FONCTION TOUCHE Del_1000_FCFA
 		void Del_1000_click(object sender, EventArgs e)
 		{
 			if (Convert.ToInt16(LN1000_FCFA.Text)>=1)
@@ -460,7 +457,7 @@ namespace TorteRix
 			somme_billet();
 			
 		}
-		//事情 事件 FONCTION TOUCHE Del_500_FCFA
+		// FONCTION TOUCHE Del_500_FCFA
 		void Del_500_click(object sender, EventArgs e)
 		{
 			if (Convert.ToInt16(LN500_FCFA.Text)>=1)
@@ -607,7 +604,7 @@ namespace TorteRix
 			buttonDepot.BackColor = Color.White;
 			
 			
-			//事情 Desactive les touches + et - des billets
+			// Desactive les touches + et - des billets
 			Del_10000.Enabled = false;
 			Del_5000.Enabled = false;
 			Del_2500.Enabled = false;
@@ -695,11 +692,8 @@ namespace TorteRix
 		
 		public void print()
 		{
-			PrintDocument pdoc = null;
 			PrintDialog pd = new PrintDialog();
-			pdoc = new PrintDocument();
-			PrinterSettings ps = new PrinterSettings();
-			Font printFont = new Font("Courier New", 15);
+			PrintDocument pdoc = new PrintDocument();
 
 
 		    PaperSize psize = new PaperSize("Custom", 100, 200);
@@ -734,9 +728,6 @@ namespace TorteRix
 		void pdoc_PrintPage(object sender, PrintPageEventArgs e)
 		{
 		    Graphics graphics = e.Graphics;
-		    Font printFont = new Font("Courier New", 10);
-
-		    float fontHeight = printFont.GetHeight();
 		    int intMarginLeft = 15;
 		    int intMarginTop = 10;
 		
@@ -762,24 +753,20 @@ namespace TorteRix
 		
 		private string RandomNumber(int min, int max)
 		{
-			string Forme_add_data="";
-			string myRandomNumber;
+			string chiffres="";
 			int i=0;
 			RNGCryptoServiceProvider random = new RNGCryptoServiceProvider();
 			 while (i<10)
 			 {
 				 byte[] octets = new byte[4];
 				 random.GetBytes(octets);
-	     		 int RandomNumberGenerator = BitConverter.ToInt32(octets, 0) & Int32.MaxValue;
+	     		 int nombre_aleatoire = BitConverter.ToInt32(octets, 0) & Int32.MaxValue;
 	      
-		   		// Display the result.
-	     		myRandomNumber = RandomNumberGenerator.ToString();
-			 
-	     		Forme_add_data=Forme_add_data + myRandomNumber;
+	     		chiffres=chiffres + nombre_aleatoire.ToString();
 	     		i++;
 			 }
 				
-				return Forme_add_data;
+				return chiffres;
 				 
 			
 				
