@@ -26,38 +26,38 @@ namespace TorteRix
             form.MaximizeBox = false;
             form.BackColor = System.Drawing.Color.LightYellow;
 
-            Label labless = new Label();
-            labless.Size = new Size(220, 40);
-            labless.Location = new Point(10, 10);
-            labless.Text = "ENTREZ UN PRENOM\r\n(ni accent, ni symbole)";
-            labless.Font = new Font("Bodonit", 10, FontStyle.Bold);
+            Label label_nouveau_prenom = new Label();
+            label_nouveau_prenom.Size = new Size(220, 40);
+            label_nouveau_prenom.Location = new Point(10, 10);
+            label_nouveau_prenom.Text = "ENTREZ UN PRENOM\r\n(ni accent, ni symbole)";
+            label_nouveau_prenom.Font = new Font("Bodonit", 10, FontStyle.Bold);
 
-            Label labelos = new Label();
-            labelos.Size = new Size(300, 35);
-            labelos.Location = new Point(300, 10);
-            labelos.Text = "CHOISIR VOTRE PRENOM ICI !!\r\n(Si déjà inscrit)";
-            labelos.Font = new Font("Bodonit", 10, FontStyle.Bold);
+            Label label_choix_prenom = new Label();
+            label_choix_prenom.Size = new Size(300, 35);
+            label_choix_prenom.Location = new Point(300, 10);
+            label_choix_prenom.Text = "CHOISIR VOTRE PRENOM ICI !!\r\n(Si déjà inscrit)";
+            label_choix_prenom.Font = new Font("Bodonit", 10, FontStyle.Bold);
 
-            Label labelll = new Label();
-            labelll.Size = new Size(50, 30);
-            labelll.Location = new Point(250, 50);
-            labelll.Text = "OU";
-            labelll.Font = new Font("Bodonit", 12, FontStyle.Bold);
+            Label label_ou = new Label();
+            label_ou.Size = new Size(50, 30);
+            label_ou.Location = new Point(250, 50);
+            label_ou.Text = "OU";
+            label_ou.Font = new Font("Bodonit", 12, FontStyle.Bold);
 
-            ComboBox ecriclance = new ComboBox();
-            ecriclance.Location = new Point(300, 50);
-            ecriclance.Size = new Size(240, 80);
-            ecriclance.BackColor = System.Drawing.Color.Black;
-            ecriclance.ForeColor = System.Drawing.Color.White;
-            ecriclance.DropDownStyle = ComboBoxStyle.DropDownList; 
-            ecriclance.Font = new Font("Bodonit", 12, FontStyle.Italic);
+            ComboBox liste_prenoms = new ComboBox();
+            liste_prenoms.Location = new Point(300, 50);
+            liste_prenoms.Size = new Size(240, 80);
+            liste_prenoms.BackColor = System.Drawing.Color.Black;
+            liste_prenoms.ForeColor = System.Drawing.Color.White;
+            liste_prenoms.DropDownStyle = ComboBoxStyle.DropDownList; 
+            liste_prenoms.Font = new Font("Bodonit", 12, FontStyle.Italic);
 
             if (File.Exists(@".\\archive\\prenom_des_candidats.txt")) //debut du test
             {
                 string[] readText = File.ReadAllLines(@".\\archive\\prenom_des_candidats.txt");
                 foreach (string s in readText)
                 {
-                    ecriclance.Items.Add(s);
+                    liste_prenoms.Items.Add(s);
                 }
 
             }
@@ -67,15 +67,6 @@ namespace TorteRix
             zonetexte.Location = new Point(10, 50);
             zonetexte.Font = new Font("Bodonit", 12,  FontStyle.Bold);
             
-            TextBox mdpasse = new TextBox();
-            mdpasse.Size = new Size(180, 28);
-            mdpasse.Location = new Point(100, 40);
-            mdpasse.PasswordChar = '*';
-
-            Label labelsfield = new Label();
-            labelsfield.Size = new Size(200, 28);
-            labelsfield.Location = new Point(95, 100);
-
             Button btn = new Button();
             btn.Text = "VALIDEZ";
             btn.Size = new Size(100, 40);
@@ -88,13 +79,13 @@ namespace TorteRix
 
             form.Controls.Add(btn);
             form.Controls.Add(zonetexte);
-            form.Controls.Add(labelos);
-            form.Controls.Add(labless);
-            form.Controls.Add(labelll);
-            form.Controls.Add(ecriclance);
+            form.Controls.Add(label_choix_prenom);
+            form.Controls.Add(label_nouveau_prenom);
+            form.Controls.Add(label_ou);
+            form.Controls.Add(liste_prenoms);
             DialogResult dr = form.ShowDialog();
 
-            while (zonetexte.Text == "" && ecriclance.SelectedIndex < 0) // ne pas permettre l'entree si l'utilisateur n'entre ni ne choisit de prenom
+            while (zonetexte.Text == "" && liste_prenoms.SelectedIndex < 0) // ne pas permettre l'entree si l'utilisateur n'entre ni ne choisit de prenom
             {
                 dr = form.ShowDialog();
             }
@@ -103,14 +94,14 @@ namespace TorteRix
                 if (zonetexte.Text != "")
                 {
                     // si ajout d'un nouvelle prenom celui cci sera ajouter au combo
-                    while (ecriclance.Items.Contains(zonetexte.Text) == true) // si le prenom entrer existe dejas proposse du select .
+                    while (liste_prenoms.Items.Contains(zonetexte.Text) == true) // si le prenom entrer existe dejas proposse du select .
                     {
                         MessageBox.Show("LE PRENOM << " + zonetexte.Text + " >> EXITSE DEJA ..\r\n SELECTIONNEZ VOTRE PRENOM DANS LA LISTE", "",
                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
                         dr = form.ShowDialog();
                     }
-                    while (zonetexte.Text == "" && ecriclance.SelectedIndex < 0) // le prenom a ete efface sans choix dans la liste
+                    while (zonetexte.Text == "" && liste_prenoms.SelectedIndex < 0) // le prenom a ete efface sans choix dans la liste
                     {
                         dr = form.ShowDialog();
                     }
@@ -121,12 +112,11 @@ namespace TorteRix
                         FileInfo fileInfo = new FileInfo(@".\\archive\\prenom_des_candidats.txt");
                         
                         DateTime dateTime = DateTime.Now;
-                        DialogResult resultatdialogue;
                         if (fileInfo.CreationTime.Month != dateTime.Date.Month || fileInfo.CreationTime.Year != dateTime.Date.Year)
                         {
                             File.Delete(@".\\archive\\prenom_des_candidats.txt");                            
                              File.AppendAllText(@".\\archive\\prenom_des_candidats.txt", zonetexte.Text + "\r\n");
-                            resultatdialogue = MessageBox.Show("LES PRENOMS SONT SUPPRIMES TOUS LES PREMIERS JOURS DU MOIS ", "",
+                            MessageBox.Show("LES PRENOMS SONT SUPPRIMES TOUS LES PREMIERS JOURS DU MOIS ", "",
                MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                         else
@@ -138,13 +128,13 @@ namespace TorteRix
 
                     else
                     {  // le prenom a ete efface : recupere le prenom selectionner dans la box
-                        prenom_candidat.Text = ecriclance.SelectedItem.ToString(); // recupere le prenom de l'utilisateur pour voir son historique
+                        prenom_candidat.Text = liste_prenoms.SelectedItem.ToString(); // recupere le prenom de l'utilisateur pour voir son historique
                     }
 
                 }
                 else
                 {
-                    prenom_candidat.Text = ecriclance.SelectedItem.ToString(); // recupere le prenom de l'utilisateur pour voir son historique
+                    prenom_candidat.Text = liste_prenoms.SelectedItem.ToString(); // recupere le prenom de l'utilisateur pour voir son historique
                 }
             }
 
@@ -619,60 +609,60 @@ namespace TorteRix
 
         private void buttonRetrait_Click(object sender, EventArgs e)
         {
-            Form pay_password = new Form();
-            pay_password.Size = new Size(500, 300);
-            pay_password.StartPosition = FormStartPosition.CenterScreen;
-            pay_password.ShowIcon = true;
-            pay_password.ShowInTaskbar = false;
-            pay_password.FormBorderStyle = FormBorderStyle.FixedSingle;
-            pay_password.MinimizeBox = false;
-            pay_password.MaximizeBox = false;
+            Form form_retrait = new Form();
+            form_retrait.Size = new Size(500, 300);
+            form_retrait.StartPosition = FormStartPosition.CenterScreen;
+            form_retrait.ShowIcon = true;
+            form_retrait.ShowInTaskbar = false;
+            form_retrait.FormBorderStyle = FormBorderStyle.FixedSingle;
+            form_retrait.MinimizeBox = false;
+            form_retrait.MaximizeBox = false;
 
 
 
-            Label labelok = new Label();
-            labelok.Size = new Size(150, 40);
-            labelok.Location = new Point(10, 10);
-            labelok.Text = "NOM";
-            labelok.Font = new Font("Bodonit", 12, FontStyle.Bold);
+            Label label_nom = new Label();
+            label_nom.Size = new Size(150, 40);
+            label_nom.Location = new Point(10, 10);
+            label_nom.Text = "NOM";
+            label_nom.Font = new Font("Bodonit", 12, FontStyle.Bold);
 
-            Label labelok2 = new Label();
-            labelok2.Size = new Size(150, 50);
-            labelok2.Location = new Point(10, 50);
-            labelok2.Text = "PRENOM";
-            labelok2.Font = new Font("Bodonit", 12, FontStyle.Bold);
+            Label label_prenom = new Label();
+            label_prenom.Size = new Size(150, 50);
+            label_prenom.Location = new Point(10, 50);
+            label_prenom.Text = "PRENOM";
+            label_prenom.Font = new Font("Bodonit", 12, FontStyle.Bold);
 
-            Label labelredit = new Label();
-            labelredit.Size = new Size(250,40);
-            labelredit.Location = new Point(10, 100);
-            labelredit.Text = "SOMME SUR LA CARTE";
-            labelredit.Font = new Font("Bodonit", 12, FontStyle.Bold);
+            Label label_somme = new Label();
+            label_somme.Size = new Size(250,40);
+            label_somme.Location = new Point(10, 100);
+            label_somme.Text = "SOMME SUR LA CARTE";
+            label_somme.Font = new Font("Bodonit", 12, FontStyle.Bold);
 
-            Label hzklabel = new Label();
-            hzklabel.Size = new Size(70, 40);
-            hzklabel.Location = new Point(410, 105);
-            hzklabel.Text = "FCFA";
-            hzklabel.Font = new Font("Bodonit", 12, FontStyle.Bold);
-
-
-            TextBox akk = new TextBox();
-            akk.Size = new Size(250, 40);
-            akk.Location = new Point(160, 10);
-            akk.Font = new Font("Bodonit", 12, FontStyle.Bold);
-            akk.ReadOnly = true;
-
-            TextBox efg = new TextBox();
-            efg.Size = new Size(250, 40);
-            efg.Location = new Point(160, 50);
-            efg.Font = new Font("Bodonit", 12, FontStyle.Bold);
-            efg.ReadOnly = true;
+            Label label_fcfa = new Label();
+            label_fcfa.Size = new Size(70, 40);
+            label_fcfa.Location = new Point(410, 105);
+            label_fcfa.Text = "FCFA";
+            label_fcfa.Font = new Font("Bodonit", 12, FontStyle.Bold);
 
 
-            TextBox redit = new TextBox();
-            redit.Size = new Size(150, 40);
-            redit.Location = new Point(260, 100);
-            redit.Font = new Font("Bodonit", 12, FontStyle.Bold);
-            redit.ReadOnly = true;
+            TextBox nom_carte_box = new TextBox();
+            nom_carte_box.Size = new Size(250, 40);
+            nom_carte_box.Location = new Point(160, 10);
+            nom_carte_box.Font = new Font("Bodonit", 12, FontStyle.Bold);
+            nom_carte_box.ReadOnly = true;
+
+            TextBox prenom_carte_box = new TextBox();
+            prenom_carte_box.Size = new Size(250, 40);
+            prenom_carte_box.Location = new Point(160, 50);
+            prenom_carte_box.Font = new Font("Bodonit", 12, FontStyle.Bold);
+            prenom_carte_box.ReadOnly = true;
+
+
+            TextBox somme_carte_box = new TextBox();
+            somme_carte_box.Size = new Size(150, 40);
+            somme_carte_box.Location = new Point(260, 100);
+            somme_carte_box.Font = new Font("Bodonit", 12, FontStyle.Bold);
+            somme_carte_box.ReadOnly = true;
           
             
 
@@ -686,15 +676,15 @@ namespace TorteRix
             btn.Font = new Font("Bodonit", 14, FontStyle.Bold);
             btn.DialogResult = DialogResult.OK;
 
-            pay_password.Controls.Add(btn);
-            pay_password.Controls.Add(labelok);
-            pay_password.Controls.Add(labelok2);
-            pay_password.Controls.Add(labelredit);
-            pay_password.Controls.Add(akk);
-            pay_password.Controls.Add(efg);
-            pay_password.Controls.Add(redit);
-            pay_password.Controls.Add(hzklabel);
-           DialogResult dr = pay_password.ShowDialog();
+            form_retrait.Controls.Add(btn);
+            form_retrait.Controls.Add(label_nom);
+            form_retrait.Controls.Add(label_prenom);
+            form_retrait.Controls.Add(label_somme);
+            form_retrait.Controls.Add(nom_carte_box);
+            form_retrait.Controls.Add(prenom_carte_box);
+            form_retrait.Controls.Add(somme_carte_box);
+            form_retrait.Controls.Add(label_fcfa);
+           DialogResult dr = form_retrait.ShowDialog();
            if (dr == DialogResult.OK)
            {
                MessageBox.Show("A venir");
