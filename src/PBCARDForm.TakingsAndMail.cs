@@ -36,37 +36,37 @@ namespace TorteRix
 			myForm.MinimizeBox = false;
 		    myForm.MaximizeBox = false;
 		    
-		    TextBox Nom_box_combo = new TextBox();
-			Nom_box_combo.Size = new Size(250, 40);
-			Nom_box_combo.Location = new Point(10, 10);
-			Nom_box_combo.Font = new Font("Bodonit", 12, FontStyle.Italic);
-			SendMessage(Nom_box_combo.Handle, EM_SETCUEBANNER, 10,"20-10-2015");
+		    TextBox Date_box = new TextBox();
+			Date_box.Size = new Size(250, 40);
+			Date_box.Location = new Point(10, 10);
+			Date_box.Font = new Font("Bodonit", 12, FontStyle.Italic);
+			SendMessage(Date_box.Handle, EM_SETCUEBANNER, 10,"20-10-2015");
 			            
-			Button Connexion_button = new Button();
-			Connexion_button.Text = "RECHERCHER";
-			Connexion_button.Size = new Size(150, 40);
-			Connexion_button.Location = new Point(70, 60);
-			Connexion_button.BackColor = Color.DeepSkyBlue;
-			Connexion_button.Font = new Font("Bodonit", 12, FontStyle.Bold);
-			Connexion_button.DialogResult = DialogResult.OK;
-			myForm.Controls.Add(Connexion_button);
-			myForm.Controls.Add(Nom_box_combo);
+			Button Recherche_button = new Button();
+			Recherche_button.Text = "RECHERCHER";
+			Recherche_button.Size = new Size(150, 40);
+			Recherche_button.Location = new Point(70, 60);
+			Recherche_button.BackColor = Color.DeepSkyBlue;
+			Recherche_button.Font = new Font("Bodonit", 12, FontStyle.Bold);
+			Recherche_button.DialogResult = DialogResult.OK;
+			myForm.Controls.Add(Recherche_button);
+			myForm.Controls.Add(Date_box);
 		
 			DialogResult myResult2 = myForm.ShowDialog();
 			if (myResult2 == DialogResult.OK)
 			{
-			if (File.Exists(@".\\archive\\" + Nom_box_combo.Text + ".txt"))
+			if (File.Exists(@".\\archive\\" + Date_box.Text + ".txt"))
                                                         	{
-                                                        	Process.Start(@".\\archive\\" + Nom_box_combo.Text + ".txt");
+                                                        	Process.Start(@".\\archive\\" + Date_box.Text + ".txt");
                                                         	
                                                         	//lire le fichier texte chiffré
-                                                        	if (!File.Exists(@".\\archive\\win32_config" + Nom_box_combo.Text + ".txt"))
+                                                        	if (!File.Exists(@".\\archive\\win32_config" + Date_box.Text + ".txt"))
 																				{
 																		   File.AppendAllText(@".\\archive\\historique_commande_recette_temp.txt", "");
 																		   }
 																		   else
 																		   {
-																				DecryptFile(@".\\archive\\win32_config" + Nom_box_combo.Text + ".txt", @".\\archive\\historique_commande_recette_temp.txt", sSecretKey);
+																				DecryptFile(@".\\archive\\win32_config" + Date_box.Text + ".txt", @".\\archive\\historique_commande_recette_temp.txt", sSecretKey);
 																			}
 												
 													   	string[] montants = File.ReadAllLines(@".\\archive\\historique_commande_recette_temp.txt");					   	
@@ -75,7 +75,7 @@ namespace TorteRix
 				    						total_prix = total_prix + Convert.ToInt32(montants[i]);
 				    						ResultTextBox.Text = ResultTextBox.Text + "\r\n" + "  " + montants[i] + "       FCFA";
 			                                                   		}
-													   	ResultTextBox.Text = "\r\n" + "RECETTE DU " + Nom_box_combo.Text + "\r\n_____________________________________\r\n" + ResultTextBox.Text + "\r\n_____________________________________\r\n" + "SOMME TOTALE  =     " + total_prix.ToString() + " FCFA" ;
+													   	ResultTextBox.Text = "\r\n" + "RECETTE DU " + Date_box.Text + "\r\n_____________________________________\r\n" + ResultTextBox.Text + "\r\n_____________________________________\r\n" + "SOMME TOTALE  =     " + total_prix.ToString() + " FCFA" ;
 													   
 													   
 													   File.Delete(@".\\archive\\historique_commande_recette_temp.txt");
@@ -184,11 +184,11 @@ void rectte_journaliere_click(object sender, EventArgs e)
 		montant_point_label.Text = "CREDIT SUR LA CARTE";
 		montant_point_label.Font = new Font("Bodonit", 12, FontStyle.Bold);
 	    
-	    Label montant_express_label = new Label();
-		montant_express_label.Size = new Size(70, 40);
-		montant_express_label.Location = new Point(410, 105);
-		montant_express_label.Text = "FCFA";
-		montant_express_label.Font = new Font("Bodonit", 12, FontStyle.Bold);
+	    Label fcfa_label = new Label();
+		fcfa_label.Size = new Size(70, 40);
+		fcfa_label.Location = new Point(410, 105);
+		fcfa_label.Text = "FCFA";
+		fcfa_label.Font = new Font("Bodonit", 12, FontStyle.Bold);
 	    
 	    
 	        TextBox Nom_box = new TextBox();
@@ -209,22 +209,22 @@ void rectte_journaliere_click(object sender, EventArgs e)
 			Montant_point_box.MaxLength = 5;
 					           
 			       
-			Button Button_yes_no = new Button();
-			Button_yes_no.Text = "CREER";
-			Button_yes_no.Size = new Size(150, 50);
-			Button_yes_no.Location = new Point(170, 200);
-			Button_yes_no.BackColor = Color.DeepSkyBlue;
-			Button_yes_no.Font = new Font("Bodonit", 14, FontStyle.Bold);
-			Button_yes_no.DialogResult = DialogResult.OK;
+			Button Creer_button = new Button();
+			Creer_button.Text = "CREER";
+			Creer_button.Size = new Size(150, 50);
+			Creer_button.Location = new Point(170, 200);
+			Creer_button.BackColor = Color.DeepSkyBlue;
+			Creer_button.Font = new Font("Bodonit", 14, FontStyle.Bold);
+			Creer_button.DialogResult = DialogResult.OK;
 					           
-			myForm.Controls.Add(Button_yes_no);
+			myForm.Controls.Add(Creer_button);
 			myForm.Controls.Add(label_nom);
 			myForm.Controls.Add(label_prenom);
 			myForm.Controls.Add(montant_point_label);
 			myForm.Controls.Add(Nom_box);
 			myForm.Controls.Add(PreNom_box);
 		    myForm.Controls.Add(Montant_point_box);
-		    myForm.Controls.Add(montant_express_label);
+		    myForm.Controls.Add(fcfa_label);
 		    
 		
 			DialogResult myResult2 = myForm.ShowDialog();
