@@ -340,8 +340,7 @@ namespace TorteRix
 				OleDbCommand objcmd = new OleDbCommand();
 				try
 				{
-					MessageBoxButtons messageBoxButtons2 = MessageBoxButtons.YesNo;
-					DialogResult dialogResult2 = MessageBox.Show("VOULEZ VOUS SUPPRIMER LE CONTACT "+telephone_box_mod.Text+" ?","", messageBoxButtons2);
+					DialogResult dialogResult2 = MessageBox.Show("VOULEZ VOUS SUPPRIMER LE CONTACT "+telephone_box_mod.Text+" ?","", MessageBoxButtons.YesNo);
 					
 					if (dialogResult2 == DialogResult.Yes)
 					{
@@ -494,8 +493,6 @@ namespace TorteRix
 					
 				if(choix_de_recherche==4)
 					{
-						string Chaine2= "SELECT * FROM JALMERA7";
-					    OleDbDataAdapter maDA2 =new OleDbDataAdapter(Chaine2,conn);
 						String Requete= " SELECT PRODUIT, RANGEMENT ,ETAT_PRODUIT, CODE_BARRE,PRIX_UNITAIRE, QUANTITE,PRIX_TOTAL, DATE_ENTREE, DATE_SORTIE, REMARQUES FROM JALMERA7 ORDER BY PRODUIT ASC";                                   
 		                OleDbDataAdapter maDA1=new OleDbDataAdapter(Requete, conn);
 						 DataSet dt1 =new DataSet();

@@ -184,20 +184,17 @@ namespace TorteRix
 					cn.Open();
 		      		cmd.Connection = cn;
 				
-					string StrSql = "SELECT * FROM JALMERA7";
-		        
-		        	OleDbDataAdapter dapCust = new OleDbDataAdapter(StrSql, cn);
 					
 					
 					
 				// Creation de la grid	
-					string StrSql2 = " SELECT QUANTITE, PRODUIT, PRIX_UNITAIRE FROM JALMERA7 ORDER BY PRODUIT ASC";
-					OleDbDataAdapter dapCust2 = new OleDbDataAdapter(StrSql2, cn);
+					string StrSql = " SELECT QUANTITE, PRODUIT, PRIX_UNITAIRE FROM JALMERA7 ORDER BY PRODUIT ASC";
+					OleDbDataAdapter dapProduits = new OleDbDataAdapter(StrSql, cn);
 					
-					DataSet dsDS = new DataSet(); 
+					DataSet dsProduits = new DataSet(); 
 					 
 					// fill the DataSet by using the DataAdapter.  
-					dapCust2.Fill(dsDS, "JALMERA7");  
+					dapProduits.Fill(dsProduits, "JALMERA7");  
     
 					// close the database connection  
 					cn.Close();
@@ -205,7 +202,7 @@ namespace TorteRix
 					
 					// initialize the DataGrid.
 					// DataGrid Control  ===> dataGrid_base
-					dataGrid_base.DataSource = dsDS; 
+					dataGrid_base.DataSource = dsProduits; 
 					 dataGrid_base.DataMember = "JALMERA7";  
         
 				
