@@ -41,17 +41,17 @@ using System.IO;
         Label_somme_ajoute.Text = "SOMME A AJOUTER";
         Label_somme_ajoute.Font = new Font("Bodonit", 12, FontStyle.Bold);
 
-        Label Label_euro1 = new Label();
-        Label_euro1.Size = new Size(70, 40);
-        Label_euro1.Location = new Point(410, 105);
-        Label_euro1.Text = "FCFA";
-        Label_euro1.Font = new Font("Bodonit", 12, FontStyle.Bold);
+        Label Label_fcfa1 = new Label();
+        Label_fcfa1.Size = new Size(70, 40);
+        Label_fcfa1.Location = new Point(410, 105);
+        Label_fcfa1.Text = "FCFA";
+        Label_fcfa1.Font = new Font("Bodonit", 12, FontStyle.Bold);
 
-        Label Label_euro2 = new Label();
-        Label_euro2.Size = new Size(70, 40);
-        Label_euro2.Location = new Point(410, 155);
-        Label_euro2.Text = "FCFA";
-        Label_euro2.Font = new Font("Bodonit", 12, FontStyle.Bold);
+        Label Label_fcfa2 = new Label();
+        Label_fcfa2.Size = new Size(70, 40);
+        Label_fcfa2.Location = new Point(410, 155);
+        Label_fcfa2.Text = "FCFA";
+        Label_fcfa2.Font = new Font("Bodonit", 12, FontStyle.Bold);
 
         TextBox Textbox_nom = new TextBox();
         Textbox_nom.Size = new Size(250, 40);
@@ -95,8 +95,8 @@ using System.IO;
         form_recharge.Controls.Add(Textbox_somme_sur_carte);
         form_recharge.Controls.Add(Label_somme_ajoute);
         form_recharge.Controls.Add(Textbox_somme_ajoute);
-        form_recharge.Controls.Add(Label_euro1);
-        form_recharge.Controls.Add(Label_euro2);
+        form_recharge.Controls.Add(Label_fcfa1);
+        form_recharge.Controls.Add(Label_fcfa2);
 
         DialogResult result = form_recharge.ShowDialog();
         if (result == DialogResult.OK)
@@ -601,44 +601,44 @@ using System.IO;
         form_info.MinimizeBox = false;
         form_info.MaximizeBox = false;
         // TextBox1
-        TextBox TB_1 = new TextBox();
-        TB_1.Size = new Size(450, 140);
-        TB_1.Location = new Point(20, 350);
-        TB_1.Multiline = true;
-        TB_1.ReadOnly = true;
-        TB_1.Text = "                         00000 EXEMPLEVILLE \r\n\r\nMail: support@contact.example " + " \r\n\r\n https://profile.example/page";
-        TB_1.ForeColor = Color.Blue;
-        TB_1.Font = new Font("Bodonit", 11, FontStyle.Italic);
-        TB_1.BorderStyle = BorderStyle.None;
-        TB_1.SelectionLength = 1;
+        TextBox contact_box = new TextBox();
+        contact_box.Size = new Size(450, 140);
+        contact_box.Location = new Point(20, 350);
+        contact_box.Multiline = true;
+        contact_box.ReadOnly = true;
+        contact_box.Text = "                         00000 EXEMPLEVILLE \r\n\r\nMail: support@contact.example " + " \r\n\r\n https://profile.example/page";
+        contact_box.ForeColor = Color.Blue;
+        contact_box.Font = new Font("Bodonit", 11, FontStyle.Italic);
+        contact_box.BorderStyle = BorderStyle.None;
+        contact_box.SelectionLength = 1;
         //Picture
-        PictureBox PB_1 = new PictureBox();
-        PB_1.Location = new Point(180, 20);
-        PB_1.Size = new Size(120, 120);
-        PB_1.BackColor = Color.Transparent;
+        PictureBox logo_box = new PictureBox();
+        logo_box.Location = new Point(180, 20);
+        logo_box.Size = new Size(120, 120);
+        logo_box.BackColor = Color.Transparent;
         Image orig = Image.FromFile("./icons/logo_MELNOVEL.png", true);
         Bitmap image = new Bitmap(120, 120, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
         Graphics graph = Graphics.FromImage(image);
         graph.DrawImage(orig, 0, 0, 120, 120);
         graph.Dispose();
         orig.Dispose();
-        PB_1.Image = image;
+        logo_box.Image = image;
         //TextBox2
-        TextBox TB_2 = new TextBox();
-        TB_2.Size = new Size(450, 170);
-        TB_2.Multiline = true;
-        TB_2.Location = new Point(20, 150);
-        TB_2.ReadOnly = true;
-        TB_2.Text = "     Ce logiciel est la propriété du développeur. \r\nToute reproduction de ce logiciel sans autorisation est interdite. \r\nPour toutes vos questions, remarques ou SAV n'hésitez pas à nous contacter via les adresses ci-dessous.\r\nNous sommes à votre disposition 24H/24. \r\n\r\n\t\tCopyright © 2015.";
-        TB_2.BackColor = Color.SpringGreen;
-        TB_2.Font = new Font("Bodonit", 12, FontStyle.Italic);
-        TB_2.SelectionLength = 1;
+        TextBox copyright_box = new TextBox();
+        copyright_box.Size = new Size(450, 170);
+        copyright_box.Multiline = true;
+        copyright_box.Location = new Point(20, 150);
+        copyright_box.ReadOnly = true;
+        copyright_box.Text = "     Ce logiciel est la propriété du développeur. \r\nToute reproduction de ce logiciel sans autorisation est interdite. \r\nPour toutes vos questions, remarques ou SAV n'hésitez pas à nous contacter via les adresses ci-dessous.\r\nNous sommes à votre disposition 24H/24. \r\n\r\n\t\tCopyright © 2015.";
+        copyright_box.BackColor = Color.SpringGreen;
+        copyright_box.Font = new Font("Bodonit", 12, FontStyle.Italic);
+        copyright_box.SelectionLength = 1;
 
-        form_info.Controls.Add(TB_1);
-        form_info.Controls.Add(PB_1);
-        form_info.Controls.Add(TB_2);
+        form_info.Controls.Add(contact_box);
+        form_info.Controls.Add(logo_box);
+        form_info.Controls.Add(copyright_box);
 
-        DialogResult result = form_info.ShowDialog();
+        form_info.ShowDialog();
         form_info.Dispose();
     }
 
