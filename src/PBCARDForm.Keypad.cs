@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Data.OleDb;
 using System.IO.Ports;
-using ADOX;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;

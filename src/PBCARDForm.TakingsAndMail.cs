@@ -12,7 +12,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Net.Mail;
 using System.Net;
-using ADOX;
 
 
 
